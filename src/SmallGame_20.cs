@@ -91,9 +91,9 @@ public class SmallGame_20 : MonoBehaviour
 	{
 		Debug.Log ("Level Complete");
 
-        TormeTra.Touch.TouchDisable();
+        EventValneren.Touch.TouchDisable();
 		yield return new WaitForSeconds (1f);
-		TormeTra.Touch.TouchEnable ();
+		EventValneren.Touch.TouchEnable ();
 
 		LevelCompleteCallScript.GetInstance.LevelCompleteFun ();
 	}

@@ -69,9 +69,9 @@ public class SmallGame_21 : MonoBehaviour
 		CheckComplete++;
 		Debug.Log ("Level Complete");
 
-		TormeTra.Touch.TouchDisable();
+		EventValneren.Touch.TouchDisable();
 		yield return new WaitForSeconds (1f);
-		TormeTra.Touch.TouchEnable ();
+		EventValneren.Touch.TouchEnable ();
 
 		LevelCompleteCallScript.GetInstance.LevelCompleteFun ();
 	}

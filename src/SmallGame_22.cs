@@ -40,7 +40,7 @@ public class SmallGame_22 : MonoBehaviour
 	{
 //		Click Down
 
-		if (!TormeTra.Touch.TouchIsWorking ()) {
+		if (!EventValneren.Touch.TouchIsWorking ()) {
 			return;
 		}
 
@@ -120,9 +120,9 @@ public class SmallGame_22 : MonoBehaviour
 		CheckComplete++;
 		Debug.Log ("Level Complete");
 
-        TormeTra.Touch.TouchDisable();
+        EventValneren.Touch.TouchDisable();
 		yield return new WaitForSeconds (1f);
-		TormeTra.Touch.TouchEnable ();
+		EventValneren.Touch.TouchEnable ();
 
 		LevelCompleteCallScript.GetInstance.LevelCompleteFun ();
 	}

@@ -117,9 +117,9 @@ public class SmallGame_23 : MonoBehaviour
 	{
 		Debug.Log ("Level Complete");
 
-        TormeTra.Touch.TouchDisable();
+        EventValneren.Touch.TouchDisable();
 		yield return new WaitForSeconds (1f);
-		TormeTra.Touch.TouchEnable ();
+		EventValneren.Touch.TouchEnable ();
 
 		LevelCompleteCallScript.GetInstance.LevelCompleteFun ();
 	}

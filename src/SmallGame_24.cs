@@ -23,7 +23,7 @@ public class SmallGame_24 : MonoBehaviour
 	void Update ()
 	{
 		// Input is ignored while touch is disabled, which also covers the match animations below.
-		if (!TormeTra.Touch.TouchIsWorking ()) {
+		if (!EventValneren.Touch.TouchIsWorking ()) {
 			return;
 		}
 
@@ -56,7 +56,7 @@ public class SmallGame_24 : MonoBehaviour
 				if (Hit.collider != null && Hit.collider.gameObject.name == "S24_Box" + (SelectedObject + 1)) {
 					// Touch stays off until the box tween finishes, blocking a new drag during the
 					// animation.
-					TormeTra.Touch.TouchDisable ();
+					EventValneren.Touch.TouchDisable ();
 					HelperClass.GetInstance.CorrectButtonSound ();
 					Button.GetComponent<LineRenderer> ().SetPosition (1, Hit.collider.gameObject.GetComponent<RectTransform> ().transform.position);
 
@@ -72,7 +72,7 @@ public class SmallGame_24 : MonoBehaviour
 						.Append (Hit.collider.gameObject.transform.DOScale (new Vector3 (0, 0, 0), 0.3f))
 						.OnComplete (() => {
 						Destroy (Hit.collider.gameObject);
-						TormeTra.Touch.TouchEnable ();
+						EventValneren.Touch.TouchEnable ();
 					});
 
 					// Counted at release, not when the tweens end, so the fourth match starts
@@ -97,9 +97,9 @@ public class SmallGame_24 : MonoBehaviour
 	IEnumerator LevelComplete ()
 	{
 		CheckComplete++;
-		TormeTra.Touch.TouchDisable ();
+		EventValneren.Touch.TouchDisable ();
 		yield return new WaitForSeconds (1.2f);
-		TormeTra.Touch.TouchEnable ();
+		EventValneren.Touch.TouchEnable ();
 		Debug.Log ("Level Complete");
 
         LevelCompleteCallScript.GetInstance.LevelCompleteFun ();

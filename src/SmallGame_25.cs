@@ -52,9 +52,9 @@ public class SmallGame_25 : MonoBehaviour
 	{
 		Debug.Log ("Level Complete");
 
-        TormeTra.Touch.TouchDisable();
+        EventValneren.Touch.TouchDisable();
 		yield return new WaitForSeconds (1f);
-		TormeTra.Touch.TouchEnable ();
+		EventValneren.Touch.TouchEnable ();
 
 		LevelCompleteCallScript.GetInstance.LevelCompleteFun ();
 	}

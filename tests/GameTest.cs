@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using UnityEngine;
+using WalletApi;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the game afresh in the example's scene, against one wallet server on this
+/// machine that the game's fixed host is pointed at through HTTP_PROXY.
+/// </summary>
+public abstract class GameTest {
+
+	static WebApplication server;
+	static readonly List<string> logs = new List<string> ();
+	static int players;
+
+	protected static Wallet Wallet {
+		get { return server.Services.GetRequiredService<Wallet> (); }
+	}
+
+	protected GameTest()
+	{
+		if (server == null) {
+			server = WalletServer.Build (new string[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+			server.StartAsync ().GetAwaiter ().GetResult ();
+			Environment.SetEnvironmentVariable ("HTTP_PROXY", server.Urls.First ());
+			Application.logMessageReceived += (condition, stackTrace, type) => logs.Add (type + ": " + condition);
+		}
+		EngineHost.ResetScene ();
+		EngineHost.ClearPrefs ();
+		EngineHost.SetRandomSeed (1);
+		logs.Clear ();
+	}
+
+	/// <summary>
+	/// Builds the scene and lets the game start, as the example does.
+	/// </summary>
+	protected static void Start()
+	{
+		GameScene.Build ();
+		EngineHost.RunSeconds (1f);
+	}
+
+	/// <summary>
+	/// Starts the game and signs a new player up; returns the player's email.
+	/// </summary>
+	protected static string StartSignedUp()
+	{
+		Start ();
+		string email = "player" + (++players) + "@example.com";
+		Play ("signin google Ann " + email, "wait 1");
+		return email;
+	}
+
+	protected static void Play(params string[] lines)
+	{
+		foreach (string line in lines) {
+			Assert.Equal ("", Commands.Run (line));
+		}
+	}
+
+	protected static string Text(string name)
+	{
+		return GameScene.Named (name).GetComponentInChildren<UnityEngine.UI.Text> ().text;
+	}
+
+	protected static List<string> Showing()
+	{
+		return GameScene.Showing ();
+	}
+
+	protected static bool Logged(string part)
+	{
+		return logs.Any (line => line.Contains (part));
+	}
+
+	protected static IEnumerable<string> Errors()
+	{
+		return logs.Where (line => line.StartsWith ("Exception") || line.StartsWith ("Error"));
+	}
+}
