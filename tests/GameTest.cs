@@ -57,6 +57,40 @@ public abstract class GameTest {
 		return email;
 	}
 
+	/// <summary>
+	/// Signs a new player up and opens the level from the level picker, as a player who has a star
+	/// in the level before it; returns the player's email.
+	/// </summary>
+	protected static string OpenLevel(int level)
+	{
+		string email = StartSignedUp ();
+		PlayerPrefs.SetInt ("whichLevel", level - 1);
+		if (level > 1) {
+			PlayerPrefs.SetInt ("GlobalStar" + (level - 2), 1);
+		}
+		Play ("tap Main_PlayBtn", "wait 1", "tap Level_" + ((level - 1) % 10 + 1), "wait 1");
+		Assert.Contains ("PlayArea", Showing ());
+		return email;
+	}
+
+	/// <summary>
+	/// Opens the level that plays SmallGame_n.
+	/// </summary>
+	protected static string OpenGame(int n)
+	{
+		return OpenLevel (System.Array.IndexOf (Levels.Games, n) + 1);
+	}
+
+	/// <summary>
+	/// The level-complete screen shows and the server has paid the level's coins.
+	/// </summary>
+	protected static void AssertWon(string email)
+	{
+		Play ("wait 2");
+		Assert.Contains ("LevelComplete", Showing ());
+		Assert.Equal (Wallet.Settings.StartCoins + Wallet.Settings.ObjCoin, Wallet.FindByEmail (email).Coins);
+	}
+
 	protected static void Play(params string[] lines)
 	{
 		foreach (string line in lines) {
