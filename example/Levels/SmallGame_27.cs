@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public static partial class Levels {
+
+	/// <summary>
+	/// Forty-two monkeys in a 7x6 grid; monkey 1 holds the odd picture, which the game hands on.
+	/// </summary>
+	static GameObject SmallGame_27()
+	{
+		GameObject level = Prefab<SmallGame_27> ("SmallGame_27");
+		Sprite normal = Sprite.Create (new Texture2D (1, 1), new Rect (0, 0, 1, 1), Vector2.one * 0.5f, 1f);
+		Sprite odd = Sprite.Create (new Texture2D (1, 1), new Rect (0, 0, 1, 1), Vector2.one * 0.5f, 1f);
+		for (int i = 0; i < 42; i++) {
+			GameObject monkey = Collider ("S27_Monkey" + (i + 1), level, 20 * (i % 7), 20 * (i / 7));
+			monkey.AddComponent<UnityEngine.UI.Image> ().sprite = i == 0 ? odd : normal;
+			monkey.AddComponent<Canvas> ();
+		}
+		return level;
+	}
+}
