@@ -34,15 +34,6 @@ public class LevelScreen : MonoBehaviour {
 		GameObject.Find("Level_Bonus_Btn").GetComponent<Button>().onClick.AddListener(()=>{
 			BonusScreenCallFun();
 		});
-	}
-	/// <summary>
-	/// Runs on every activation, so each level button gets one more click listener each time the
-	/// screen is shown again.
-	/// </summary>
-	void OnEnable(){
-		EventValneren.BackKey.BackKeyEnable();
-		EventValneren.Touch.TouchEnable();
-		ValnerenAds.AdMob.getInstance.HideBannerAds();
 		for (int i = 0; i < 10; i++) {
 			// Copies i into a local so that each lambda keeps its own button index instead of the
 			// final loop value.
@@ -50,6 +41,13 @@ public class LevelScreen : MonoBehaviour {
 			GameObject.Find ("Level_" + (i + 1)).GetComponent<Button> ().onClick.AddListener (() => {
 				OnLevelButtonClick (Var);
 			});
+		}
+	}
+	void OnEnable(){
+		EventValneren.BackKey.BackKeyEnable();
+		EventValneren.Touch.TouchEnable();
+		ValnerenAds.AdMob.getInstance.HideBannerAds();
+		for (int i = 0; i < 10; i++) {
 			// Star keys use the zero-based level index, so button i on page p reads
 			// GlobalStar(p*10 + i).
 			for (int j = 0; j < PlayerPrefs.GetInt("GlobalStar" + (i + LevelIncrement*10)); j++) {
