@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class BonusWheelTests : MenuTest {
+public class BonusWheelTests : GameTest {
 
 	/// <summary>
 	/// Spins the wheel and reads what it paid: coins, spins.

@@ -34,6 +34,7 @@ public abstract class GameTest {
 		EngineHost.ResetScene ();
 		EngineHost.ClearPrefs ();
 		EngineHost.SetRandomSeed (1);
+		UserProfile.isSlider = false;
 		logs.Clear ();
 	}
 
@@ -91,6 +92,19 @@ public abstract class GameTest {
 		Assert.Equal (Wallet.Settings.StartCoins + Wallet.Settings.ObjCoin, Wallet.FindByEmail (email).Coins);
 	}
 
+	/// <summary>
+	/// Signs a new player up, lets the server change the wallet, and starts the game again as that
+	/// returning player; returns the server's player.
+	/// </summary>
+	protected static WalletApi.Player Returning(Action<int> change)
+	{
+		WalletApi.Player player = Wallet.FindByEmail (StartSignedUp ());
+		change (player.Id);
+		EngineHost.ResetScene ();
+		Start ();
+		return player;
+	}
+
 	protected static void Play(params string[] lines)
 	{
 		foreach (string line in lines) {
@@ -110,7 +124,12 @@ public abstract class GameTest {
 
 	protected static bool Logged(string part)
 	{
-		return logs.Any (line => line.Contains (part));
+		return Count (part) > 0;
+	}
+
+	protected static int Count(string part)
+	{
+		return logs.Count (line => line.Contains (part));
 	}
 
 	protected static IEnumerable<string> Errors()

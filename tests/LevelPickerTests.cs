@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class LevelPickerTests : MenuTest {
+public class LevelPickerTests : GameTest {
 
 	static bool Interactable(string name)
 	{

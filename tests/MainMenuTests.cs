@@ -1,6 +1,6 @@
 using Xunit;
 
-public class MainMenuTests : MenuTest {
+public class MainMenuTests : GameTest {
 
 	[Fact]
 	public void PlayOpensTheLevelPickerAndHidesTheBanner()

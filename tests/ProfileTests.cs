@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class ProfileTests : MenuTest {
+public class ProfileTests : GameTest {
 
 	static Texture2D Picture()
 	{

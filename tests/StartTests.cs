@@ -48,15 +48,11 @@ public class StartTests : GameTest {
 	[Fact]
 	public void ReturningPlayerOpensWithTheServersWallet()
 	{
-		string email = StartSignedUp ();
-		Wallet.LevelComplete (Wallet.FindByEmail (email).Id, 25, 3);
-
-		EngineHost.ResetScene ();
-		Start ();
+		WalletApi.Player player = Returning (id => Wallet.LevelComplete (id, 25, 3));
 
 		Assert.Contains ("MainScreen", Showing ());
-		Assert.Equal (Wallet.FindByEmail (email).Coins, PlayerPrefs.GetInt ("user_coin"));
-		Assert.Equal (Wallet.FindByEmail (email).Coins.ToString (), Text ("UserCoin"));
+		Assert.Equal (player.Coins, PlayerPrefs.GetInt ("user_coin"));
+		Assert.Equal (player.Coins.ToString (), Text ("UserCoin"));
 	}
 
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class StoreTests : MenuTest {
+public class StoreTests : GameTest {
 
 	[Fact]
 	public void EachPackAsksForConfirmationAndYesBuysIt()
