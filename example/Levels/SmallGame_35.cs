@@ -12,7 +12,7 @@ public static partial class Levels {
 			Collider ("S35_Box" + (k + 1), level, 100 * (k % 3) - 100, 100 - 100 * (k / 3));
 		}
 		Collider ("S35_Diamond", level, 0, -200).GetComponent<BoxCollider2D> ().enabled = false;
-		Label ("S35_Title", Part ("S35_Top", level, 0, 200), "Find the Diamond.");
+		Label ("S35_Title", level, "Find the Diamond.");
 		return level;
 	}
 }
