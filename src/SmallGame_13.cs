@@ -59,14 +59,13 @@ public class SmallGame_13 : MonoBehaviour
         {
             if (SelectedObjVar == 0)
             {
-                // Input stays blocked until the one-second move tween finishes. If the swipe falls
-                // short, nothing here turns touch back on.
-                EventValneren.Touch.TouchDisable();
                 endPos = WorldPose;
                 // The swipe must end more than one world unit left of where it started. A shorter
                 // release leaves the piece selected.
                 if (endPos.x < StartPos.x - 1f)
                 {
+                    // Input stays blocked until the one-second move tween finishes.
+                    EventValneren.Touch.TouchDisable();
                     DG.Tweening.Sequence HorizonSeq = DOTween.Sequence();
                     HorizonSeq.Append(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).transform.DOLocalMove(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).GetComponent<RectTransform>().transform.localPosition - new Vector3(70f, 0f,0f), 1)).OnComplete(() =>
                     {
@@ -90,11 +89,11 @@ public class SmallGame_13 : MonoBehaviour
             }
             else if (SelectedObjVar == 1)
             {
-                EventValneren.Touch.TouchDisable();
                 endPos = WorldPose;
                 // Same rule upward: the release must be more than one world unit above the press.
                 if (endPos.y > StartPos.y + 1f)
                 {
+                    EventValneren.Touch.TouchDisable();
                     DG.Tweening.Sequence HorizonSeq = DOTween.Sequence();
                     HorizonSeq.Append(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).transform.DOLocalMove(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).GetComponent<RectTransform>().transform.localPosition + new Vector3(0f, 30.7f, 0f), 1)).OnComplete(() =>
                     {
