@@ -34,6 +34,9 @@ public class PlayArea : MonoBehaviour {
 		Time = PlayerPrefs.GetInt ("total_time");
 		Score = Time;
 		TempPlayCoinVar = PlayerPrefs.GetInt ("obj_coin");
+		// The level picker and the level-complete screen leave touch and the back key off.
+		EventValneren.Touch.TouchEnable ();
+		EventValneren.BackKey.BackKeyEnable ();
 
 		CurrentLevel = SmallLevel = Instantiate (Levels [PlayerPrefs.GetInt ("whichLevel")], transform);
 		CurrentLevel.SetActive (true);
