@@ -29,7 +29,6 @@ public class PlayArea : MonoBehaviour {
 	void OnEnable()
 	{
 		GetInstance = this;
-		EventValneren.Touch.TouchEnable ();
 		// whichLevel is zero-based; WhichLevel counts from 1, as CharacterScript's cases do.
 		WhichLevel = PlayerPrefs.GetInt ("whichLevel") + 1;
 		Time = PlayerPrefs.GetInt ("total_time");
