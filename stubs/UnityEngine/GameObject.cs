@@ -101,7 +101,7 @@ namespace UnityEngine {
 			if (!activeInHierarchy) {
 				return default(T);
 			}
-			foreach (Component component in Scene.ComponentsUnder(this)) {
+			foreach (Component component in Scene.ComponentsUnder(this, true)) {
 				if (component is T found) {
 					return found;
 				}
@@ -196,26 +196,28 @@ namespace UnityEngine {
 		{
 			var found = new List<Component>();
 			foreach (Transform root in roots.ToArray()) {
-				Collect(root.gameObject, found);
+				Collect(root.gameObject, found, true);
 			}
 			return found;
 		}
 
-		internal static List<Component> ComponentsUnder(GameObject go)
+		// The components of go and its children, parents first; with activeOnly, inactive objects
+		// and what is under them are passed over.
+		internal static List<Component> ComponentsUnder(GameObject go, bool activeOnly)
 		{
 			var found = new List<Component>();
-			Collect(go, found);
+			Collect(go, found, activeOnly);
 			return found;
 		}
 
-		static void Collect(GameObject go, List<Component> found)
+		static void Collect(GameObject go, List<Component> found, bool activeOnly)
 		{
-			if (!go.activeFlag) {
+			if (activeOnly && !go.activeFlag) {
 				return;
 			}
 			found.AddRange(go.components);
 			foreach (Transform child in go.transform.children) {
-				Collect(child.gameObject, found);
+				Collect(child.gameObject, found, activeOnly);
 			}
 		}
 
@@ -305,7 +307,7 @@ namespace UnityEngine {
 		static void DestroyNow(Object obj)
 		{
 			if (obj is GameObject go) {
-				foreach (Component component in ComponentsUnderAll(go)) {
+				foreach (Component component in ComponentsUnder(go, false)) {
 					if (component is MonoBehaviour behaviour) {
 						Finish(behaviour);
 					}
@@ -331,15 +333,6 @@ namespace UnityEngine {
 			if (behaviour.awoken) {
 				Messages.Send(behaviour, "OnDestroy");
 			}
-		}
-
-		static List<Component> ComponentsUnderAll(GameObject go)
-		{
-			var found = new List<Component>(go.components);
-			foreach (Transform child in go.transform.children) {
-				found.AddRange(ComponentsUnderAll(child.gameObject));
-			}
-			return found;
 		}
 
 		internal static void Detach(Transform t)
