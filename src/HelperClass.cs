@@ -47,16 +47,23 @@ public class HelperClass : MonoBehaviour {
 
 	public void MainSceneSwap()
 	{
-		mainScreen.SetActive (false);
-		ProfileHelper.GetInstance.ProfileGM.SetActive (false);
+		ShowMainMenu (false);
 		levelScreen.SetActive (true);
 	}
 
 	public void LevelSceneSwapBack()
 	{
 		levelScreen.SetActive (false);
-		mainScreen.SetActive (true);
-		ProfileHelper.GetInstance.ProfileGM.SetActive (true);
+		ShowMainMenu (true);
+	}
+
+	/// <summary>
+	/// The main menu and the profile panel show and hide together.
+	/// </summary>
+	void ShowMainMenu(bool show)
+	{
+		mainScreen.SetActive (show);
+		ProfileHelper.GetInstance.ProfileGM.SetActive (show);
 	}
 
 	public void LevelSceneSwapPlay()
@@ -67,22 +74,19 @@ public class HelperClass : MonoBehaviour {
 
 	public void StoreScreenFun()
 	{
-		mainScreen.SetActive (false);
-		ProfileHelper.GetInstance.ProfileGM.SetActive (false);
+		ShowMainMenu (false);
 		storeScreen.SetActive (true);
 	}
 
 	public void StoreScreenCloseFun()
 	{
 		storeScreen.SetActive (false);
-		mainScreen.SetActive (true);
-		ProfileHelper.GetInstance.ProfileGM.SetActive (true);
+		ShowMainMenu (true);
 	}
 
 	public void BonusScreenCallFunMain()
 	{
-		mainScreen.SetActive (false);
-		ProfileHelper.GetInstance.ProfileGM.SetActive (false);
+		ShowMainMenu (false);
 		bonusScreen.SetActive (true);
 	}
 
@@ -106,8 +110,7 @@ public class HelperClass : MonoBehaviour {
 	{
 		bonusScreen.SetActive (false);
 		isPopup = false;
-		mainScreen.SetActive (true);
-		ProfileHelper.GetInstance.ProfileGM.SetActive (true);
+		ShowMainMenu (true);
 	}
 
 	public void BonusScreenBackCallFunNormalCall()
@@ -193,28 +196,32 @@ public class HelperClass : MonoBehaviour {
 
 	public void SignupGameErrorFunCall()
 	{
-		LoadingScreenMain.SetActive (false);
-		ToastMessage toast = new ToastMessage ();
-		toast.showToastOnUiThread ("Could not sign in. Please try again.");
+		ErrorToast ("Could not sign in. Please try again.");
 	}
 
 	public void LevelCompleteErrorFunCall()
 	{
-		LoadingScreenMain.SetActive (false);
-		ToastMessage toast = new ToastMessage ();
-		toast.showToastOnUiThread ("Could not save the level. Please try again.");
+		ErrorToast ("Could not save the level. Please try again.");
 	}
 
 	public void SpinnerErrorFunCall()
 	{
-		LoadingScreenMain.SetActive (false);
-		ToastMessage toast = new ToastMessage ();
-		toast.showToastOnUiThread ("Could not save the spins. Please try again.");
+		ErrorToast ("Could not save the spins. Please try again.");
 		if (isPopup) {
 			BonusScreenBackCallFunMainNormalCall ();
 		} else {
 			BonusScreenBackCallFunNormalCall ();
 		}
+	}
+
+	/// <summary>
+	/// A server call failed: the loading screen goes and a toast says what failed.
+	/// </summary>
+	void ErrorToast(string failed)
+	{
+		LoadingScreenMain.SetActive (false);
+		ToastMessage toast = new ToastMessage ();
+		toast.showToastOnUiThread (failed);
 	}
 
 	public void CommonButtonTapSound()
