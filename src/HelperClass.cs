@@ -157,10 +157,15 @@ public class HelperClass : MonoBehaviour {
 		StartCoroutine (SendData.StorePurchaseAPI (Value, Price, PurchaseType));
 	}
 
+	/// <summary>
+	/// The store's own OnEnable runs again, so that it shows and checks the balance SendData saved.
+	/// </summary>
 	public void StorePurchaseError()
 	{
 		LoadingScreenMain.SetActive (false);
 		StoreScript.GetInstance.StoreConfirmObject.SetActive (false);
+		storeScreen.SetActive (false);
+		storeScreen.SetActive (true);
 		StoreScript.GetInstance.StoreResponseObject.SetActive (true);
 	}
 

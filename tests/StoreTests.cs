@@ -4,7 +4,7 @@ using Xunit;
 public class StoreTests : GameTest {
 
 	[Fact]
-	public void EachPackAsksForConfirmationAndYesBuysIt()
+	public void EachPackAsksForConfirmationAndYesBuysItAtTheNewBalance()
 	{
 		WalletApi.Player player = Returning (id => Wallet.LevelComplete (id, 150, 3));
 		Play ("tap Main_StoreBtn", "wait 1");
@@ -26,6 +26,10 @@ public class StoreTests : GameTest {
 		Assert.Equal (new[] { 161, 13 }, new[] { player.Coins, player.Spins });
 
 		Play ("tap StoreOKBtn", "wait 1");
+		Assert.Equal (new[] { "StoreScreen" }, Showing ());
+		Assert.Equal ("161", Text ("StoreCoinPanel"));
+		Play ("tap StoreBtn_3_Tap", "wait 1");
+		Assert.True (Logged ("You don't have enough coins!"));
 		Assert.Equal (new[] { "StoreScreen" }, Showing ());
 		Play ("tap StoreCloseBtn", "wait 1");
 		Assert.Equal (new[] { "ProfileGM", "MainScreen" }, Showing ());
