@@ -117,12 +117,13 @@ namespace UnityEngine {
 			Random.Seed(seed);
 		}
 
-		// Sets the InputField's text and, if it is active and enabled, sends onEndEdit(text).
+		// If the InputField is active and enabled, sets its text and sends onEndEdit(text); else,
+		// as in Unity, the typing goes nowhere.
 		public static void TypeText(GameObject inputFieldObject, string text)
 		{
 			InputField field = inputFieldObject.GetComponent<InputField>();
-			field.text = text;
 			if (field.isActiveAndEnabled) {
+				field.text = text;
 				field.onEndEdit.Invoke(text);
 			}
 		}
