@@ -108,9 +108,14 @@ public static class Commands {
 		}
 		Text text = target.GetComponentInChildren<Text> ();
 		InputField field = target.GetComponent<InputField> ();
+		Image image = target.GetComponent<Image> ();
+		SpriteRenderer renderer = target.GetComponent<SpriteRenderer> ();
+		Sprite sprite = image != null ? image.sprite : renderer != null ? renderer.sprite : null;
 		return name + " active=" + target.activeInHierarchy
 			+ (text != null ? " text=\"" + text.text + "\"" : "")
 			+ (field != null ? " input=\"" + field.text + "\"" : "")
+			+ (image != null ? " color=" + image.color : "")
+			+ (image != null || renderer != null ? " sprite=\"" + (sprite == null ? "" : sprite.name) + "\"" : "")
 			+ " position=" + target.transform.position
 			+ " scale=" + target.transform.localScale
 			+ " rotation=" + target.transform.eulerAngles.z.ToString ("0.##", CultureInfo.InvariantCulture);

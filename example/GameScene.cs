@@ -148,8 +148,8 @@ public static class GameScene {
 		}
 		store.StoreConfirmObject = Hidden ("StoreConfirm", helper.storeScreen);
 		StoreConfirmScript confirm = store.StoreConfirmObject.AddComponent<StoreConfirmScript> ();
-		confirm.SpinImage = Sprite.Create (new Texture2D (1, 1), new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
-		confirm.HintImage = Sprite.Create (new Texture2D (1, 1), new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
+		confirm.SpinImage = Sprite.Create (new Texture2D (1, 1) { name = "Spin" }, new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
+		confirm.HintImage = Sprite.Create (new Texture2D (1, 1) { name = "Hint" }, new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
 		Obj ("StoreConfirmBtnTitle", store.StoreConfirmObject).AddComponent<Image> ();
 		Label ("StoreConfirmValueText", store.StoreConfirmObject);
 		Label ("StoreConfirmPriceText", store.StoreConfirmObject);

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class SmallGame_26Tests : GameTest {
@@ -23,6 +22,6 @@ public class SmallGame_26Tests : GameTest {
 	{
 		string colour = Text ("S26_LabelQuestion" + question).Split (' ') [2].ToLower ();
 		Color wanted = (Color)typeof(Color).GetProperty (colour).GetValue (null);
-		return Enumerable.Range (1, 6).Select (i => "S26_" + group + i).Single (name => GameScene.Named (name).GetComponent<Image> ().color == wanted);
+		return Enumerable.Range (1, 6).Select (i => "S26_" + group + i).Single (name => Commands.Run ("show " + name).Contains (" color=" + wanted + " "));
 	}
 }

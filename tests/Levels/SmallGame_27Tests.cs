@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class SmallGame_27Tests : GameTest {
@@ -9,8 +8,7 @@ public class SmallGame_27Tests : GameTest {
 	public void TappingTheOddMonkeyWins()
 	{
 		string email = OpenGame (27);
-		Sprite normal = GameScene.Named ("S27_Monkey2").GetComponent<Image> ().sprite;
-		string odd = Enumerable.Range (1, 42).Select (i => "S27_Monkey" + i).Single (name => GameScene.Named (name).GetComponent<Image> ().sprite != normal);
+		string odd = Enumerable.Range (1, 42).Select (i => "S27_Monkey" + i).Single (name => Commands.Run ("show " + name).Contains ("sprite=\"OddMonkey\""));
 		Play ("tap S27_Monkey2", "wait 1.1");
 		Assert.NotNull (GameObject.Find (odd));
 		Assert.DoesNotContain ("LevelComplete", Showing ());
