@@ -148,8 +148,8 @@ public static class GameScene {
 		}
 		store.StoreConfirmObject = Hidden ("StoreConfirm", helper.storeScreen);
 		StoreConfirmScript confirm = store.StoreConfirmObject.AddComponent<StoreConfirmScript> ();
-		confirm.SpinImage = Sprite.Create (new Texture2D (1, 1) { name = "Spin" }, new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
-		confirm.HintImage = Sprite.Create (new Texture2D (1, 1) { name = "Hint" }, new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
+		confirm.SpinImage = Picture ("Spin");
+		confirm.HintImage = Picture ("Hint");
 		Obj ("StoreConfirmBtnTitle", store.StoreConfirmObject).AddComponent<Image> ();
 		Label ("StoreConfirmValueText", store.StoreConfirmObject);
 		Label ("StoreConfirmPriceText", store.StoreConfirmObject);
@@ -260,5 +260,13 @@ public static class GameScene {
 	static AudioClip Clip(string name)
 	{
 		return AudioClip.Create (name, 1, 1, 44100, false);
+	}
+
+	/// <summary>
+	/// A blank placeholder sprite, named so that `show` tells pictures apart.
+	/// </summary>
+	public static Sprite Picture(string name)
+	{
+		return Sprite.Create (new Texture2D (1, 1) { name = name }, new Rect (0, 0, 1, 1), new Vector2 (0.5f, 0.5f), 1f);
 	}
 }

@@ -8,8 +8,8 @@ public static partial class Levels {
 	static GameObject SmallGame_27()
 	{
 		GameObject level = Prefab<SmallGame_27> ("SmallGame_27");
-		Sprite normal = Sprite.Create (new Texture2D (1, 1) { name = "Monkey" }, new Rect (0, 0, 1, 1), Vector2.one * 0.5f, 1f);
-		Sprite odd = Sprite.Create (new Texture2D (1, 1) { name = "OddMonkey" }, new Rect (0, 0, 1, 1), Vector2.one * 0.5f, 1f);
+		Sprite normal = GameScene.Picture ("Monkey");
+		Sprite odd = GameScene.Picture ("OddMonkey");
 		for (int i = 0; i < 42; i++) {
 			GameObject monkey = Collider ("S27_Monkey" + (i + 1), level, 20 * (i % 7), 20 * (i / 7));
 			monkey.AddComponent<UnityEngine.UI.Image> ().sprite = i == 0 ? odd : normal;
