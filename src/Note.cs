@@ -37,7 +37,7 @@ public class Note : MonoBehaviour {
 		WWW www = new WWW(URL); //web address URL
 		yield return www;
 
-		if (www.isDone == true) {
+		if (www.isDone == true && string.IsNullOrEmpty (www.error)) {
 			ProfileHelper.GetInstance.ProfileDetailGM.SetActive (true);
 			GameObject.Find ("DetailTitle").GetComponent<Text> ().text = "Note";
 			GameObject.Find ("Details").GetComponent<Text> ().text = ""+www.text;
@@ -45,5 +45,6 @@ public class Note : MonoBehaviour {
 
 			ProfileHelper.GetInstance.ProfileGM.SetActive (false);
 		}
+		www.Dispose ();
 	}
 }

@@ -23,7 +23,7 @@ public class ProfileHelper : MonoBehaviour {
 	public string TERMS_CONDITION_URL = "Add your valid url";
 	public string NOTE_URL = "Add your valid url";
 
-	public static string CommonURL = "http://wallet-api.example/Wallet_API/";
+	public static string CommonURL = "https://wallet-api.example/Wallet_API/";
 	public static string SignupURL = CommonURL + "applications/signup";		// Signup
 	public static string GameOpenAPIURL = CommonURL + "applications/open";
 	public static string LevelCompleteURL = CommonURL + "applications/level_complete";

@@ -126,7 +126,7 @@ public class SendData : MonoBehaviour {
 		UnityWebRequest www = UnityWebRequest.Post (ProfileHelper.SignupURL, form);
 		yield return www.Send();
 
-		if(www.isNetworkError)
+		if(www.isNetworkError || www.isHttpError)
 		{
 			HelperClass.GetInstance.SignupGameErrorFunCall ();
 		}
@@ -166,6 +166,7 @@ public class SendData : MonoBehaviour {
 				HelperClass.GetInstance.LoadingScreenMain.SetActive (false);
 			}
 		}
+		www.Dispose ();
 	}
 
 	public static System.Collections.IEnumerator GetGameOpenAPIData()
@@ -177,7 +178,7 @@ public class SendData : MonoBehaviour {
 		UnityWebRequest www = UnityWebRequest.Post (ProfileHelper.GameOpenAPIURL, form);
 		yield return www.Send();
 
-		if(www.isNetworkError)
+		if(www.isNetworkError || www.isHttpError)
 		{
 			HelperClass.GetInstance.SignupGameErrorFunCall ();
 		}
@@ -205,6 +206,7 @@ public class SendData : MonoBehaviour {
 				HelperClass.GetInstance.LoadingScreenMain.SetActive (false);
 			}
  		}
+		www.Dispose ();
 	}
 
 
@@ -220,7 +222,7 @@ public class SendData : MonoBehaviour {
 		UnityWebRequest www = UnityWebRequest.Post (ProfileHelper.LevelCompleteURL, form);
 		yield return www.SendWebRequest();
 
-		if(www.isNetworkError)
+		if(www.isNetworkError || www.isHttpError)
 		{
 			HelperClass.GetInstance.LevelCompleteErrorFunCall ();
 		}
@@ -246,6 +248,7 @@ public class SendData : MonoBehaviour {
 				HelperClass.GetInstance.LoadingScreenMain.SetActive (false);
 			}
 		}
+		www.Dispose ();
 	}
 
 	public static System.Collections.IEnumerator SendGameSpinnerAPI(int UserDefaultSpin, int UserUsedSpin, int UserRewardSpin, int UserRewardCoins, int UserRemainSpin)
@@ -262,7 +265,7 @@ public class SendData : MonoBehaviour {
 		UnityWebRequest www = UnityWebRequest.Post (ProfileHelper.SpinURL, form);
 		yield return www.SendWebRequest();
 
-		if(www.isNetworkError)
+		if(www.isNetworkError || www.isHttpError)
 		{
 			HelperClass.GetInstance.SpinnerErrorFunCall ();
 		}
@@ -295,6 +298,7 @@ public class SendData : MonoBehaviour {
 				}
 			}
 		}
+		www.Dispose ();
 	}
 
 	public static System.Collections.IEnumerator StorePurchaseAPI(int Value, int Price, int PurchaseType)
@@ -309,7 +313,7 @@ public class SendData : MonoBehaviour {
 		UnityWebRequest www = UnityWebRequest.Post (ProfileHelper.StorePurchaseURL, form);
 		yield return www.SendWebRequest();
 
-		if(www.isNetworkError)
+		if(www.isNetworkError || www.isHttpError)
 		{
 			HelperClass.GetInstance.StorePurchaseError ();
 		}
@@ -335,5 +339,6 @@ public class SendData : MonoBehaviour {
 				HelperClass.GetInstance.StorePurchaseError ();
 			}
 		}
+		www.Dispose ();
 	}
 }

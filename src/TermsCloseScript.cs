@@ -16,6 +16,8 @@ public class TermsCloseScript : MonoBehaviour {
 	static TweenCallback ir;
 	void Update()
 	{		
+		if (!Touch.TouchIsWorking ())
+			return;
 		Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 		RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
 
@@ -30,9 +32,7 @@ public class TermsCloseScript : MonoBehaviour {
 					.Append (hit.collider.gameObject.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f))
 				.OnComplete(() => {
 					Touch.TouchEnable();
-					#if UNITY_ANDROID
 					Destroy(TermsCondition.GetInstance.webViewObject);
-					#endif
 					HelperClass.GetInstance.isPopup = false;
 					HelperClass.GetInstance.TermsConditionScreen.SetActive(false);
 					});

@@ -66,10 +66,13 @@ public class TermsCondition : MonoBehaviour {
 					var www = new WWW (src);
 					yield return www;
 					result = www.bytes;
-				} else {
+					www.Dispose ();
+				} else if (System.IO.File.Exists (src)) {
 					result = System.IO.File.ReadAllBytes (src);
 				}
-				System.IO.File.WriteAllBytes (dst, result);
+				if (result != null) {
+					System.IO.File.WriteAllBytes (dst, result);
+				}
 				if (ext == ".html") {
 					webViewObject.LoadURL ("file://" + dst.Replace (" ", "%20"));
 					break;

@@ -165,12 +165,16 @@ public class UserProfile : MonoBehaviour {
             WWW www = new WWW(profileUrl);
             yield return www;
 
-            if (www.isDone)
+            if (www.isDone && string.IsNullOrEmpty(www.error))
             {
-                Texture2D texture = new Texture2D(90, 90);
-                texture = www.texture;
+                Texture2D texture = www.texture;
                 GameObject.Find("UserPicture").GetComponent<SpriteRenderer>().sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f), 1.0f);
             }
+            else
+            {
+                GameObject.Find("UserPicture").GetComponent<SpriteRenderer>().sprite = Sprite.Create(DefaultProfilePic, new Rect(0, 0, DefaultProfilePic.width, DefaultProfilePic.height), new Vector2(0.5f, 0.5f), 1.0f);
+            }
+            www.Dispose();
         }
         else
         {

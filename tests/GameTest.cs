@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using UnityEngine;
 using WalletApi;
@@ -11,13 +12,20 @@ using Xunit;
 
 /// <summary>
 /// Each test starts the game afresh in the example's scene, against one wallet server on this
-/// machine that the game's fixed host is pointed at through HTTP_PROXY.
+/// machine that the game's fixed host is pointed at through HTTP_PROXY and HTTPS_PROXY.
 /// </summary>
 public abstract class GameTest {
 
 	static WebApplication server;
 	static readonly List<string> logs = new List<string> ();
 	static int players;
+
+	/// <summary>
+	/// While true, the server answers every request with an error page, as when it is down.
+	/// </summary>
+	protected static bool Unavailable;
+
+	static readonly List<string> plain = new List<string> ();
 
 	protected static Wallet Wallet {
 		get { return server.Services.GetRequiredService<Wallet> (); }
@@ -26,15 +34,31 @@ public abstract class GameTest {
 	protected GameTest()
 	{
 		if (server == null) {
-			server = WalletServer.Build (new string[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+			string certificate = System.IO.Path.Combine (AppContext.BaseDirectory, "wallet-api.pem");
+			server = WalletServer.Build (new string[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning", "--CertFile=" + certificate });
+			server.Use (async (context, next) => {
+				if (!context.Request.IsHttps) {
+					plain.Add (context.Request.Path);
+				}
+				if (Unavailable) {
+					context.Response.StatusCode = 503;
+					await context.Response.WriteAsync ("<html><body>Service Unavailable</body></html>");
+				} else {
+					await next (context);
+				}
+			});
 			server.StartAsync ().GetAwaiter ().GetResult ();
 			Environment.SetEnvironmentVariable ("HTTP_PROXY", server.Urls.First ());
+			Environment.SetEnvironmentVariable ("HTTPS_PROXY", server.Urls.First ());
+			Environment.SetEnvironmentVariable ("DEVICE_CA_CERT", certificate);
 			Application.logMessageReceived += (condition, stackTrace, type) => logs.Add (type + ": " + condition);
 		}
 		EngineHost.ResetScene ();
 		EngineHost.ClearPrefs ();
 		EngineHost.SetRandomSeed (1);
 		UserProfile.isSlider = false;
+		Unavailable = false;
+		plain.Clear ();
 		logs.Clear ();
 	}
 
@@ -120,6 +144,14 @@ public abstract class GameTest {
 	protected static List<string> Showing()
 	{
 		return GameScene.Showing ();
+	}
+
+	/// <summary>
+	/// The paths the server was sent over plain HTTP.
+	/// </summary>
+	protected static List<string> SentPlain()
+	{
+		return plain;
 	}
 
 	protected static bool Logged(string part)

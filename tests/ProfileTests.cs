@@ -101,6 +101,18 @@ public class ProfileTests : GameTest {
 	}
 
 	[Fact]
+	public void APrivacyPageOnTheDeviceOpensWithoutAPictureOrScript()
+	{
+		StartSignedUp ();
+		Directory.CreateDirectory (Application.streamingAssetsPath);
+		File.WriteAllText (Path.Combine (Application.streamingAssetsPath, "privacy.html"), "<html>Privacy</html>");
+		ProfileHelper.GetInstance.PRIVACY_POLICY_URL = "privacy.html";
+		Play ("tap CloseButton", "wait 1", "tap UserPrivacy", "wait 1");
+		Assert.Equal ("file://" + Path.Combine (Application.persistentDataPath, "privacy.html"), PrivacyPolicy.GetInstance.webViewObject.Url);
+		Assert.Empty (Errors ());
+	}
+
+	[Fact]
 	public void NoteDownloadsIntoTheDetailPanel()
 	{
 		StartSignedUp ();

@@ -18,6 +18,7 @@ public class StartTests : GameTest {
 		Assert.Equal (player.Coins.ToString (), Text ("UserCoin"));
 		Assert.Equal ("Ann", Text ("UserName"));
 		Assert.Equal (player.Id, PlayerPrefs.GetInt ("user_id"));
+		Assert.DoesNotContain ("/Wallet_API/applications/signup", SentPlain ());
 		Assert.Empty (Errors ());
 	}
 
@@ -53,6 +54,16 @@ public class StartTests : GameTest {
 		Assert.Contains ("MainScreen", Showing ());
 		Assert.Equal (player.Coins, PlayerPrefs.GetInt ("user_coin"));
 		Assert.Equal (player.Coins.ToString (), Text ("UserCoin"));
+	}
+
+	[Fact]
+	public void AnErrorPageFromTheServerIsToastedAsAFailedSignIn()
+	{
+		Returning (id => Unavailable = true);
+
+		Assert.True (Logged ("Could not sign in"));
+		Assert.DoesNotContain ("LoadingScreenMain", Showing ());
+		Assert.Empty (Errors ());
 	}
 
 	[Fact]

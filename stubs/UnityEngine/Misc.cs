@@ -121,8 +121,9 @@ namespace UnityEngine {
 			get { return reachability; }
 		}
 
+		// The folder exists, as on a device.
 		public static string persistentDataPath {
-			get { return EngineHost.PersistentDataPath; }
+			get { return Directory.CreateDirectory(EngineHost.PersistentDataPath).FullName; }
 		}
 
 		public static string streamingAssetsPath {

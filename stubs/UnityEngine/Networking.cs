@@ -1,11 +1,15 @@
 // Part of the Unity engine stand-in: WWW, WWWForm and UnityWebRequest. Requests are real HTTP, made
-// at once (synchronously) through one shared HttpClient with the default settings, so HTTP_PROXY is
-// honoured; what yields on them resumes at the next frame.
+// at once (synchronously) through one shared HttpClient with the default settings, so HTTP_PROXY and
+// HTTPS_PROXY are honoured; what yields on them resumes at the next frame. Like a phone with a CA
+// its user installed, the device trusts, besides the system's roots, the certificate in the PEM file
+// that DEVICE_CA_CERT names.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net.Http;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
 namespace UnityEngine {
@@ -19,7 +23,23 @@ namespace UnityEngine {
 		internal static byte[] Send(HttpRequestMessage request, out int status, out string reason)
 		{
 			if (client == null) {
-				client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+				var handler = new SocketsHttpHandler();
+				string trusted = Environment.GetEnvironmentVariable("DEVICE_CA_CERT");
+				if (!string.IsNullOrEmpty(trusted)) {
+					X509Certificate2 ca = X509Certificate2.CreateFromPem(File.ReadAllText(trusted));
+					handler.SslOptions.RemoteCertificateValidationCallback = (sender, certificate, chain, errors) => {
+						if (errors != SslPolicyErrors.RemoteCertificateChainErrors) {
+							return errors == SslPolicyErrors.None;
+						}
+						using (var custom = new X509Chain()) {
+							custom.ChainPolicy.TrustMode = X509ChainTrustMode.CustomRootTrust;
+							custom.ChainPolicy.CustomTrustStore.Add(ca);
+							custom.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+							return custom.Build((X509Certificate2)certificate);
+						}
+					};
+				}
+				client = new HttpClient(handler) { Timeout = TimeSpan.FromSeconds(10) };
 			}
 			using (HttpResponseMessage response = client.Send(request))
 			using (var body = new MemoryStream()) {
@@ -47,7 +67,7 @@ namespace UnityEngine {
 	}
 
 	// A GET made at once; a file:// URL or a plain path is read from disk.
-	public class WWW {
+	public class WWW : IDisposable {
 
 		public WWW(string url)
 		{
@@ -83,12 +103,17 @@ namespace UnityEngine {
 		public Texture2D texture {
 			get { return Texture2D.FromBytes(bytes); }
 		}
+
+		// Nothing native is held.
+		public void Dispose()
+		{
+		}
 	}
 }
 
 namespace UnityEngine.Networking {
 
-	public class UnityWebRequest {
+	public class UnityWebRequest : IDisposable {
 
 		readonly string url;
 		readonly WWWForm form;
@@ -108,6 +133,9 @@ namespace UnityEngine.Networking {
 		// True when no answer came (refused connection, timeout, bad address).
 		public bool isNetworkError { get; private set; }
 
+		// True when the answer's status is 400 or more.
+		public bool isHttpError { get; private set; }
+
 		// The body of the answer, whatever its status.
 		public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 
@@ -122,11 +150,17 @@ namespace UnityEngine.Networking {
 		{
 			try {
 				var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(form.fields) };
-				downloadHandler.text = Encoding.UTF8.GetString(Http.Send(request, out _, out _));
+				downloadHandler.text = Encoding.UTF8.GetString(Http.Send(request, out int status, out _));
+				isHttpError = status >= 400;
 			} catch (Exception) {
 				isNetworkError = true;
 			}
 			return new UnityWebRequestAsyncOperation { isDone = true };
+		}
+
+		// Nothing native is held.
+		public void Dispose()
+		{
 		}
 	}
 

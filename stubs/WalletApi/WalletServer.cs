@@ -1,4 +1,4 @@
-// Stand-in for the game's wallet server: the HTTP endpoints the game calls (through HTTP_PROXY) and the note and picture.
+// Stand-in for the game's wallet server: the HTTP endpoints the game calls (over HTTPS through HTTPS_PROXY) and the note and picture.
 using System.Globalization;
 
 namespace WalletApi;
@@ -8,12 +8,14 @@ public static class WalletServer
     const string Api = "/Wallet_API/applications/";
 
     /// <summary>Builds the server (not started). Args as for the program, e.g. ["--urls", "http://127.0.0.1:5080"];
-    /// settings can be overridden the same way, e.g. "--Wallet:StartCoins=50".</summary>
+    /// settings can be overridden the same way, e.g. "--Wallet:StartCoins=50" or "--CertFile=/tmp/wallet-api.pem".</summary>
     public static WebApplication Build(string[] args)
     {
         var folder = Path.GetDirectoryName(typeof(WalletServer).Assembly.Location) ?? AppContext.BaseDirectory;
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = folder });
         if (string.IsNullOrEmpty(builder.Configuration["urls"])) builder.WebHost.UseUrls("http://127.0.0.1:5080");
+        var certificate = Tls.Certificate(builder.Configuration["CertFile"] ?? "wallet-api.pem");
+        builder.WebHost.ConfigureKestrel(k => k.ConfigureEndpointDefaults(listen => listen.Use(next => Tls.Tunnel(next, certificate))));
         builder.Logging.AddSimpleConsole(o => { o.SingleLine = true; o.TimestampFormat = "HH:mm:ss "; });
         var settings = builder.Configuration.GetSection("Wallet").Get<WalletSettings>() ?? new WalletSettings();
         builder.Services.AddSingleton(settings);
@@ -78,7 +80,7 @@ public static class WalletServer
             var f = new Dictionary<string, string>();
             if (ctx.Request.HasFormContentType)
                 foreach (var kv in await ctx.Request.ReadFormAsync()) f[kv.Key] = kv.Value.ToString();
-            log.LogInformation("POST {Path} {Fields}", ctx.Request.Path, string.Join(", ", f.Select(kv => $"{kv.Key}={kv.Value}")));
+            log.LogInformation("POST {Scheme} {Path} {Fields}", ctx.Request.Scheme, ctx.Request.Path, string.Join(", ", f.Select(kv => $"{kv.Key}={kv.Value}")));
             var (ok, message, known) = handle(f);
             var p = ok ?? known;
             var s = wallet.Settings;
