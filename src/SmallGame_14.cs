@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class SmallGame_14 : MonoBehaviour
 {
     /// <summary>
-    /// Counts finished tiles. It rises only when a tile's shrink tween completes.
+    /// Counts removed tiles. It rises when a tile's fourth tap starts its shrink tween.
     /// </summary>
     int checkComplete;
     public Sprite[] Color = new Sprite[4];
@@ -64,11 +64,10 @@ public class SmallGame_14 : MonoBehaviour
             ShowPointsSeq.Append(Object.transform.DOScale(new Vector3(0f, 0f, 0f), 0.5f)).Join(Object.transform.DORotate(new Vector3(0f, 0f, -270f), 0.5f, RotateMode.Fast)).OnComplete(() =>
             {
                 Destroy(Object);
-                checkComplete++;
             });
-            // This is read before the pending OnComplete adds this tile. With 16 tiles it equals
-            // 15 only after fifteen tiles are gone, while the last one is still shrinking.
-            if (checkComplete == 15)
+            // Counted at the tap, so the last two tiles may still be shrinking together.
+            checkComplete++;
+            if (checkComplete == 16)
             {
                 StartCoroutine(LevelComplete());
             }

@@ -82,10 +82,10 @@ public class SmallGame_16 : MonoBehaviour {
                 if (Hit.collider != null)
                 {
                     Debug.Log(SelectedObject);
-                    // The only accepted links are row 1 to answer 5, row 2 to answer 8 and row 3
-                    // to answer 6. SelectedObject is the index from whichever loop matched last on
-                    // press.
-                    if (SelectedObject == 0 && (Hit.collider.gameObject.name) == "S16_Ans" + (SelectedObject + 1) + "_5")
+                    // The only accepted links are from the first item of row 1 to answer 5, of row 2
+                    // to answer 8 and of row 3 to answer 6. SelectedObject is the index from whichever
+                    // loop matched last on press; a letter leaves SelectedObjectJ at -1.
+                    if (SelectedObject == 0 && SelectedObjectJ == 0 && (Hit.collider.gameObject.name) == "S16_Ans" + (SelectedObject + 1) + "_5")
                     {
                         HelperClass.GetInstance.CorrectTapSound();
                         Button.GetComponent<LineRenderer>().SetPosition(1, Hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
@@ -94,14 +94,14 @@ public class SmallGame_16 : MonoBehaviour {
                         Button.GetComponent<BoxCollider2D>().enabled = false;
                         CheckComplete++;
                     }
-                    else if (SelectedObject == 1 && (Hit.collider.gameObject.name) == "S16_Ans" + (SelectedObject + 1) + "_8")
+                    else if (SelectedObject == 1 && SelectedObjectJ == 0 && (Hit.collider.gameObject.name) == "S16_Ans" + (SelectedObject + 1) + "_8")
                     {
                         HelperClass.GetInstance.CorrectTapSound();
                         Button.GetComponent<LineRenderer>().SetPosition(1, Hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                         Button.GetComponent<BoxCollider2D>().enabled = false;
                         CheckComplete++;
                     }
-                    else if (SelectedObject == 2 && (Hit.collider.gameObject.name) == "S16_Ans" + (SelectedObject + 1) + "_6")
+                    else if (SelectedObject == 2 && SelectedObjectJ == 0 && (Hit.collider.gameObject.name) == "S16_Ans" + (SelectedObject + 1) + "_6")
                     {
                         HelperClass.GetInstance.CorrectTapSound();
                         Button.GetComponent<LineRenderer>().SetPosition(1, Hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
@@ -116,14 +116,14 @@ public class SmallGame_16 : MonoBehaviour {
                     }
                       // Selection is cleared after every release over a collider, whether or not
                       // the link was right.
-                      SelectedObject = -1;
+                      SelectedObject = SelectedObjectJ = -1;
                     Button = null;
                 }
                 else {
                     // A release over empty space also collapses the line and clears the selection.
                     Button.GetComponent<LineRenderer>().SetPosition(0, Button.GetComponent<RectTransform>().transform.position);
                     Button.GetComponent<LineRenderer>().SetPosition(1, Button.GetComponent<RectTransform>().transform.position);
-                      SelectedObject = -1;
+                      SelectedObject = SelectedObjectJ = -1;
                     Button = null;
                 }
             }

@@ -8,7 +8,7 @@ public class SmallGame_2 : MonoBehaviour {
 	// Use this for initialization
 	int CheckComplete;
 	/// <summary>
-	/// Listeners are added in OnEnable, so every enable adds one more listener per button. sendVar
+	/// Listeners are replaced in OnEnable, so every enable leaves one listener per button. sendVar
 	/// is a per-iteration copy, so each closure keeps its own index.
 	/// </summary>
 	void OnEnable () {
@@ -17,6 +17,7 @@ public class SmallGame_2 : MonoBehaviour {
 		{
 			int sendVar = i;
 			GameObject ob = GameObject.Find("S2_Button" + (i + 1));
+			ob.GetComponent<Button>().onClick.RemoveAllListeners();
 			ob.GetComponent<Button>().onClick.AddListener(() => { OnButtonClick(ob, sendVar); });
 		}
 	}

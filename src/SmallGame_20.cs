@@ -36,6 +36,7 @@ public class SmallGame_20 : MonoBehaviour
 
 			// temp is declared inside the loop, so each lambda captures its own button rather than
 			// the last one found.
+			temp.GetComponent<Button>().onClick.RemoveAllListeners();
 			temp.GetComponent<Button>().onClick.AddListener(() =>
 			{
 				OnButtonClick(temp);

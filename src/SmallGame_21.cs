@@ -21,6 +21,10 @@ public class SmallGame_21 : MonoBehaviour
 			// Copies i so each listener keeps its own question index.
 			int var = i;
 			GameObject temp = GameObject.Find ("S21_Option" + (i + 1));
+			// A field solved in an earlier round is opened again.
+			temp.GetComponent<InputField> ().enabled = true;
+			temp.GetComponent<Image> ().color = Color.white;
+			temp.GetComponent<InputField> ().onEndEdit.RemoveAllListeners ();
 			temp.GetComponent<InputField> ().onEndEdit.AddListener ((string s) => {
 				OnButtonClick (temp, var);
 			});

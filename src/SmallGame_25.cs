@@ -17,6 +17,7 @@ public class SmallGame_25 : MonoBehaviour
 		checkComplete = 0;
 		for (int i = 0; i < 13; i++) {
 			GameObject temp = GameObject.Find ("S25_Button" + (i + 1));
+			temp.GetComponent<Button> ().onClick.RemoveAllListeners ();
 			temp.GetComponent<Button> ().onClick.AddListener (() => {
 				OnButtonClick (temp);
 			});

@@ -19,11 +19,12 @@ public class SmallGame_3 : MonoBehaviour
     {
         GenerateRandom(0, 8);
 
-        // Listeners are added on every enable, so re-enabling adds duplicates and one tap would
-        // advance a button more than once.
+        // Listeners are replaced on every enable, so re-enabling adds no duplicates and one tap
+        // advances a button once.
         for (int i = 0; i < 9; i++)
         {
             GameObject Temp = GameObject.Find("S3_Button" + (i + 1));
+            Temp.GetComponent<Button>().onClick.RemoveAllListeners();
             Temp.GetComponent<Button>().onClick.AddListener(delegate ()
             {
                 OnButtonClick(Temp);

@@ -22,6 +22,7 @@ public class SmallGame_31 : MonoBehaviour
             GameObject Object = GameObject.Find("S31_ButtonG" + (i + 1));
             // SendVar and Object are copied per iteration so each listener captures its own
             // button. It does not capture the loop variable.
+            Object.GetComponent<Button>().onClick.RemoveAllListeners();
             Object.GetComponent<Button>().onClick.AddListener(()=> OnGreenButtonClick(Object, SendVar));
             
         }
@@ -31,6 +32,7 @@ public class SmallGame_31 : MonoBehaviour
             GameObject.Find("S31_ButtonR" + (Num1[i] + 1)).transform.SetSiblingIndex(i);
             int SendVar = i + 1;
             GameObject Object = GameObject.Find("S31_ButtonR" + (i + 1));
+            Object.GetComponent<Button>().onClick.RemoveAllListeners();
             Object.GetComponent<Button>().onClick.AddListener(() => OnRedButtonClick(Object, SendVar));
 
         }

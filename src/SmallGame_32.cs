@@ -30,6 +30,7 @@ public class SmallGame_32 : MonoBehaviour
                 GameObject Object = GameObject.Find("S32_Button" + (i + 1) + "_" + (j + 1));
                 int varI = i;
                 int varJ = j;
+                Object.GetComponent<Button>().onClick.RemoveAllListeners();
                 Object.GetComponent<Button>().onClick.AddListener(()=>OnButtonClick(Object, varI, varJ ));
             }
 

@@ -12,9 +12,15 @@ public class SmallGame_33 : MonoBehaviour
         // Everything is reset on enable so the game can be replayed, and every link flag starts as
         // available.
         SelectedObject = SelectedBall = -1;
+        MainBallLines = 0;
+        GameObject.Find("S33_MainBall").GetComponent<BoxCollider2D>().enabled = true;
         for (int i = 0; i < 8; i++)
         {
             MainBallVar[i] = true;
+            for (int j = 0; j < 3; j++)
+            {
+                GameObject.Find("S33_" + (j + 1) + "_" + (i + 1)).GetComponent<BoxCollider2D>().enabled = true;
+            }
             for (int j = 0; j < 2; j++)
             {
                 GreenBallVar[i, j] = true;
@@ -279,7 +285,12 @@ public class SmallGame_33 : MonoBehaviour
         for (int i = 0; i < 40; i++)
         {
             // Lines are created at runtime and parented without keeping world position. Their
-            // points are in world space (useWorldSpace), so the parent only groups them.
+            // points are in world space (useWorldSpace), so the parent only groups them. The lines
+            // of an earlier round go.
+            if (line[i] != null)
+            {
+                Destroy(line[i].gameObject);
+            }
             line[i] = new GameObject("S33_Line" + i).AddComponent<LineRenderer>();
             line[i].material = material;
             line[i].SetVertexCount(2);

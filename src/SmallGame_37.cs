@@ -24,7 +24,11 @@ public class SmallGame_37 : MonoBehaviour {
             int sendVar = i;
 
             GameObject ob = GameObject.Find("S37_Q" + (i + 1) + "_Answer");
+            // A field solved in an earlier round is opened again.
+            ob.GetComponent<InputField>().enabled = true;
+            ob.GetComponent<Image>().color = Color.white;
             // The answer is checked when editing ends, whether by submit or by losing focus.
+            ob.GetComponent<InputField>().onEndEdit.RemoveAllListeners();
             ob.GetComponent<InputField>().onEndEdit.AddListener((string a) =>
             {
                 // sendVar is a fresh copy each loop pass, so each listener keeps its own answer

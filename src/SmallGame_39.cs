@@ -40,6 +40,7 @@ public class SmallGame_39 : MonoBehaviour {
             GameObject ob = GameObject.Find("S39_Answer" + (i + 1));
             int k = i;
 
+            ob.GetComponent<Button>().onClick.RemoveAllListeners();
             ob.GetComponent<Button>().onClick.AddListener(() =>
             {
                 OnButtonClick(ob,k);

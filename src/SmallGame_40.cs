@@ -22,6 +22,7 @@ public class SmallGame_40 : MonoBehaviour {
             GameObject.Find("S40_Text" + (i+1)).GetComponent<Text>().text = (Num[i] + 10).ToString();
 
             GameObject ob = GameObject.Find("S40_Button" + (i + 1));
+            ob.GetComponent<Button>().onClick.RemoveAllListeners();
             ob.GetComponent<Button>().onClick.AddListener(() =>
             {
                 OnButtonClick(ob,VarI);

@@ -1,4 +1,5 @@
 using EventValneren;
+using Touch = EventValneren.Touch;
 using DG.Tweening;
 using UnityEngine;
 using System.Collections;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using EventValneren;
+using Touch = EventValneren.Touch;
 using UnityEngine.UI;
 
 /// <summary>
@@ -15,8 +16,8 @@ public class SmallGame_7 : MonoBehaviour
 
     private void OnEnable()
     {
-        // The listeners are added on every enable and never removed, so re-enabling adds another
-        // handler to each button.
+        // The listeners are replaced on every enable, so re-enabling leaves one handler on each
+        // button.
         CheckComplete = false;
         GameObject.Find("S7_Q1").GetComponent<Text>().text = "E P A P L";
         GameObject.Find("S7_Q2").GetComponent<Text>().text = "L B L A";
@@ -30,6 +31,7 @@ public class SmallGame_7 : MonoBehaviour
                 int J = j;
                 int I = i;
                 GameObject ob = GameObject.Find("S7_Q" + (j + 1) + "_Button" + (i + 1));
+                ob.GetComponent<Button>().onClick.RemoveAllListeners();
                 ob.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(ob, J, I));
             }
         }

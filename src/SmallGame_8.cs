@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using EventValneren;
+using Touch = EventValneren.Touch;
 using UnityEngine.UI;
 
 /// <summary>
@@ -17,11 +18,12 @@ public class SmallGame_8 : MonoBehaviour
     private void OnEnable()
     {
         CheckComplete = 0;
-        // Listeners are added on each enable and never removed.
+        // Listeners are replaced on each enable.
         for (int i = 0; i < 16; i++)
         {
             int I = i;
             GameObject ob = GameObject.Find("S8_Button" + (i + 1));
+            ob.GetComponent<Button>().onClick.RemoveAllListeners();
             ob.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(ob, I));
         }
     }
@@ -35,13 +37,13 @@ public class SmallGame_8 : MonoBehaviour
         Object.GetComponent<RectTransform>().Rotate(new Vector3(0, 0, -45));
         for (int i = 0; i < 16; i++)
         {
-            // eulerAngles.z is never negative, so the "<= 0 and > -20" branches match only an
-            // exact 0.
-            if ((i == 2 || i == 5 || i == 8) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 190 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 170 || (i == 3 || i == 6 || i == 9 || i == 12) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z <= 0 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > -20)
+            // eulerAngles.z is never negative, so upright is a window on either side of 0: below 10
+            // or above 350.
+            if ((i == 2 || i == 5 || i == 8) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 190 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 170 || (i == 3 || i == 6 || i == 9 || i == 12) && (GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 10 || GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 350))
             {
                 CheckComplete += 1;
             }
-            if ((((i == 3 || i == 11 || i == 12 || i == 14) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z <= 0 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > -20)) || (((i == 2 || i == 8 || i == 10) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 190 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 170)) || (((i == 6 || i == 13) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 280 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 260)) || (((i == 7 || i == 9) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 100 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 80)))
+            if ((((i == 3 || i == 11 || i == 12 || i == 14) && (GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 10 || GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 350))) || (((i == 2 || i == 8 || i == 10) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 190 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 170)) || (((i == 6 || i == 13) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 280 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 260)) || (((i == 7 || i == 9) && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 100 && GameObject.Find("S8_Button" + (i + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 80)))
             {
                 CheckComplete1 += 1;
             }

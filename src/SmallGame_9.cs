@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using EventValneren;
+using Touch = EventValneren.Touch;
 using UnityEngine.UI;
 
 /// <summary>
@@ -21,6 +22,7 @@ public class SmallGame_9 : MonoBehaviour
         {
             int I = i;
             GameObject ob = GameObject.Find("S9_Button" + (i + 1));
+            ob.GetComponent<Button>().onClick.RemoveAllListeners();
             ob.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(ob, I));
         }
     }
@@ -52,9 +54,9 @@ public class SmallGame_9 : MonoBehaviour
         }
         if (var % 4 == 3)
         {
-            // The window is less than 10, or greater than -20 (which is always true), so only
-            // angles from 0 up to 10 pass.
-            if (GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 10 && GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > -20)
+            // eulerAngles.z is never negative, so the window on either side of 0 is below 10 or
+            // above 350.
+            if (GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 10 || GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 350)
             {
                 CheckComplete -= 1;
             }
@@ -86,7 +88,7 @@ public class SmallGame_9 : MonoBehaviour
         }
         if (var % 4 == 3)
         {
-            if (GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 10 && GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > -20)
+            if (GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z < 10 || GameObject.Find("S9_Button" + (var + 1)).GetComponent<RectTransform>().transform.rotation.eulerAngles.z > 350)
             {
                 CheckComplete += 1;
             }

@@ -20,6 +20,12 @@ namespace UnityEngine.Events {
 			listeners.Add(call);
 		}
 
+		// Only the listeners added from code are kept, so all of them go.
+		public void RemoveAllListeners()
+		{
+			listeners.Clear();
+		}
+
 		public void Invoke()
 		{
 			foreach (UnityAction listener in listeners.ToArray()) {
@@ -39,6 +45,12 @@ namespace UnityEngine.Events {
 		public void AddListener(UnityAction<T0> call)
 		{
 			listeners.Add(call);
+		}
+
+		// Only the listeners added from code are kept, so all of them go.
+		public void RemoveAllListeners()
+		{
+			listeners.Clear();
 		}
 
 		public void Invoke(T0 arg0)

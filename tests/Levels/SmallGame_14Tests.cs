@@ -3,13 +3,10 @@ using Xunit;
 public class SmallGame_14Tests : GameTest {
 
 	[Fact]
-	public void TappingEachTileFourTimesWins()
+	public void TappingEachTileFourTimesWinsWhileTheLastTwoShrink()
 	{
 		string email = OpenGame (14);
 		for (int k = 0; k < 16; k++) {
-			if (k == 15) {
-				Play ("wait 1");
-			}
 			for (int i = 0; i < 4; i++) {
 				Play ("tap S14_Button" + (k / 4 + 1) + "_" + (k % 4 + 1));
 			}

@@ -4,12 +4,14 @@ using Xunit;
 public class SmallGame_16Tests : GameTest {
 
 	[Fact]
-	public void LinkingEachAnswerRowEndToEndWinsAfterAWrongLink()
+	public void LinkingEachAnswerRowEndToEndWinsAfterWrongLinks()
 	{
 		string email = OpenGame (16);
 		Play ("drag S16_Ans1_1 S16_Ans2_8");
 		Assert.Equal (Position ("S16_Ans1_1"), LineEnd ("S16_Ans1_1"));
-		Play ("drag S16_Ans1_1 S16_Ans1_5", "drag S16_Ans2_1 S16_Ans2_8", "drag S16_Ans3_1 S16_Ans3_6");
+		Play ("tap S16_Ans1_5", "tap S16_Ans2_8", "tap S16_Ans3_6", "drag S16_Ans1_1 S16_Ans1_5", "drag S16_Ans1_2 S16_Ans1_5", "drag S16_Ans1_3 S16_Ans1_5", "wait 2");
+		Assert.DoesNotContain ("LevelComplete", Showing ());
+		Play ("drag S16_Ans2_1 S16_Ans2_8", "drag S16_Ans3_1 S16_Ans3_6");
 		Assert.Equal (Position ("S16_Ans2_8"), LineEnd ("S16_Ans2_1"));
 		Assert.Empty (Errors ());
 		AssertWon (email);
