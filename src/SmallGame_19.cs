@@ -129,14 +129,14 @@ public class SmallGame_19 : MonoBehaviour {
     {
         for (int i = 0; i < High + 1; i++)
         {
-			bool Isdup = false;
+			bool isNewNumber = false;
 			do {
-				Isdup = true;
+				isNewNumber = true;
 				Num[i] = Random.Range(0,High+1);
-				for (int j = 0; Isdup && j < i; j++) {
-					Isdup = Num[i] != Num[j];
+				for (int j = 0; isNewNumber && j < i; j++) {
+					isNewNumber = Num[i] != Num[j];
 				}
-			} while(!Isdup);
+			} while(!isNewNumber);
 
 
 			GameObject.Find("S19_Button" + (i + 1)).GetComponent<RectTransform>().transform.localPosition = Position[Num[i]];

@@ -265,18 +265,18 @@ public class SmallGame_26 : MonoBehaviour
     {
         for (int i = 0; i < High + 1; i++)
         {
-            bool IsNumFound = false;
+            bool isNewNumber = false;
             do
             {
-                IsNumFound = true;
+                isNewNumber = true;
                 Num[i] = Random.Range(0, High + 1);
                 // The loop stops at the first duplicate; the do-while then draws again for the
                 // same slot.
-                for (int j = 0; IsNumFound && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
-                    IsNumFound = Num[i] != Num[j] ? true : false;
+                    isNewNumber = Num[i] != Num[j];
                 }
-            } while (IsNumFound == false);
+            } while (isNewNumber == false);
             GameObject.Find("S26_Line" + (i + 1)).GetComponent<RectTransform>().transform.localPosition = LinePosition[Num[i]];
         }
     }

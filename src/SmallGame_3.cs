@@ -78,16 +78,16 @@ public class SmallGame_3 : MonoBehaviour
     {
         for (int i = 0; i < High + 1; i++)
         {
-            bool IsNumFound = false;
+            bool isNewNumber = false;
             do
             {
-                IsNumFound = true;
+                isNewNumber = true;
                 Num[i] = Random.Range(0, High + 1);
-                for (int j = 0; IsNumFound && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
-                    IsNumFound = Num[i] != Num[j] ? true : false;
+                    isNewNumber = Num[i] != Num[j];
                 }
-            } while (IsNumFound == false);
+            } while (isNewNumber == false);
             GameObject.Find("S3_Button" + (i + 1)).GetComponentInChildren<Text>().text = "" + (Num[i] + 1);
         }
     }

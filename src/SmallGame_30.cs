@@ -29,20 +29,20 @@ public class SmallGame_30 : MonoBehaviour
         // 20.
         for (int i = 0; i < High + 1; ++i)
         {
-            bool dup = false;
+            bool isNewNumber = false;
             do
             {
-                dup = true;
+                isNewNumber = true;
                 Num[i] = Random.Range(0, High+1);
 
-                for (int j = 0; dup && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
                     if (Num[i] == Num[j])
-                        dup = false;
+                        isNewNumber = false;
                 }
             }
 
-            while (!dup);
+            while (!isNewNumber);
             // Button i + 1 takes the original position of button Num[i] + 1, so the six tiles swap
             // places without overlapping.
             GameObject.Find("S30_Button" + (i + 1)).GetComponent<RectTransform>().transform.localPosition = Position[Num[i]];

@@ -97,21 +97,21 @@ public class SmallGame_31 : MonoBehaviour
     {
         for (int i = 0; i < High + 1; ++i)
         {
-            bool dup = false;
+            bool isNewNumber = false;
 
             do
             {
-                dup = true;
+                isNewNumber = true;
                 Num[i] = Random.Range(0, High + 1);
 
-                for (int j = 0; dup && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
                     if (Num[i] == Num[j])
-                        dup = false;
+                        isNewNumber = false;
                 }
 
             }
-            while (!dup);
+            while (!isNewNumber);
         }
     }
 
@@ -120,21 +120,21 @@ public class SmallGame_31 : MonoBehaviour
     {
         for (int i = 0; i < High + 1; ++i)
         {
-            bool dup = false;
+            bool isNewNumber = false;
 
             do
             {
-                dup = true;
+                isNewNumber = true;
                 Num1[i] = Random.Range(0, High + 1);
 
-                for (int j = 0; dup && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
                     if (Num1[i] == Num1[j])
-                        dup = false;
+                        isNewNumber = false;
                 }
 
             }
-            while (!dup);
+            while (!isNewNumber);
         }
     }
 }

@@ -108,20 +108,20 @@ public class SmallGame_32 : MonoBehaviour
     {
         for (int i = 0; i < High + 1; ++i)
         {
-            bool dup = false;
+            bool isNewNumber = false;
             do
             {
-                dup = true;
+                isNewNumber = true;
                 Num[i] = Random.Range(0, High + 1);
 
-                for (int j = 0; dup && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
                     if (Num[i] == Num[j])
-                        dup = false;
+                        isNewNumber = false;
                 }
             }
 
-            while (!dup);
+            while (!isNewNumber);
         }
     }
 }

@@ -97,18 +97,18 @@ public class SmallGame_39 : MonoBehaviour {
         // with a distinct value.
         for (int i = 0; i < High + 1; i++)
         {
-            bool x = false;
+            bool isNewNumber = false;
             do
             {
-                x = true;
+                isNewNumber = true;
                 // Redrawing until the value is unique makes this a permutation of 0..High; later
                 // slots take more retries on average.
                 Num[i] = UnityEngine.Random.Range(0, High + 1);
-                for (int j = 0; x && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
-                    x = !(Num[i] == Num[j]);
+                    isNewNumber = !(Num[i] == Num[j]);
                 }
-            } while (!x);
+            } while (!isNewNumber);
         }
     }
 }

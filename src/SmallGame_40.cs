@@ -65,18 +65,18 @@ public class SmallGame_40 : MonoBehaviour {
     {
         for (int i = 0; i < High + 1; i++)
         {
-            bool x = false;
+            bool isNewNumber = false;
             do
             {
-                x = true;
+                isNewNumber = true;
                 // The Low argument is never used; values are drawn from 0..High and redrawn until
                 // they are distinct.
                 Num[i] = UnityEngine.Random.Range(0, High + 1);
-                for (int j = 0; x && j < i; j++)
+                for (int j = 0; isNewNumber && j < i; j++)
                 {
-                    x = !(Num[i] == Num[j]);
+                    isNewNumber = !(Num[i] == Num[j]);
                 }
-            } while (!x);
+            } while (!isNewNumber);
         }
     }
 }
