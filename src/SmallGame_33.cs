@@ -33,18 +33,18 @@ public class SmallGame_33 : MonoBehaviour
     {
         Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // A zero-length 2D ray tests only which collider lies under the pointer.
-        RaycastHit2D Pos = Physics2D.Raycast(pos, Vector2.zero);
+        RaycastHit2D hit = Physics2D.Raycast(pos, Vector2.zero);
         if (Input.GetMouseButtonDown(0))
         {
 
-            if (Pos.collider != null)
+            if (hit.collider != null)
             {
-                if (Pos.collider.gameObject.name == "S33_MainBall")
+                if (hit.collider.gameObject.name == "S33_MainBall")
                 {
                     SelectedObject = 0;
                     HelperClass.GetInstance.CommonButtonTapSound();
 
-                    Button = Pos.collider.gameObject;
+                    Button = hit.collider.gameObject;
                     // Both ends start on the pressed ball so the line has zero length until the
                     // drag moves it.
                     line[MainBallLines].SetPosition(0, Button.GetComponent<RectTransform>().transform.position);
@@ -57,7 +57,7 @@ public class SmallGame_33 : MonoBehaviour
                     {
                         for (int j = 0; j < 8; j++)
                         {
-                            if (Pos.collider.gameObject.name == "S33_" + (i + 1) + "_" + (j + 1) )
+                            if (hit.collider.gameObject.name == "S33_" + (i + 1) + "_" + (j + 1) )
                             {
                                 // SelectedObject 1 to 3 is the ring and SelectedBall 0 to 7 is the
                                 // ball in it. 0 is kept for the main ball and -1 for no selection.
@@ -65,7 +65,7 @@ public class SmallGame_33 : MonoBehaviour
                                 SelectedBall = j;
                                 HelperClass.GetInstance.CommonButtonTapSound();
                                 
-                                Button = Pos.collider.gameObject;
+                                Button = hit.collider.gameObject;
                                 line[MainBallLines].SetPosition(0, Button.GetComponent<RectTransform>().transform.position);
                                 line[MainBallLines].SetPosition(1, Button.GetComponent<RectTransform>().transform.position);
                             }
@@ -86,7 +86,7 @@ public class SmallGame_33 : MonoBehaviour
         {
             if (SelectedObject != -1)
             {
-                if (Pos.collider != null)
+                if (hit.collider != null)
                 {
                     switch (SelectedObject)
                     {
@@ -96,11 +96,11 @@ public class SmallGame_33 : MonoBehaviour
                                 {
                                     // The main ball links only to ring 1. SelectedObject is 0
                                     // here, so the name built is "S33_1_n".
-                                    if (Pos.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + (i + 1) && MainBallVar[i])
+                                    if (hit.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + (i + 1) && MainBallVar[i])
                                     {
                                         HelperClass.GetInstance.CorrectTapSound();
                                         MainBallVar[i] = false;
-                                        line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                        line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                         MainBallLines++;
                                         break;
                                     }
@@ -118,25 +118,25 @@ public class SmallGame_33 : MonoBehaviour
                             break;
                         case 1:
                             {
-                                if (Pos.collider.gameObject.name == "S33_MainBall" && MainBallVar[SelectedBall])
+                                if (hit.collider.gameObject.name == "S33_MainBall" && MainBallVar[SelectedBall])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     MainBallVar[SelectedBall] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
-                                else if (Pos.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + (SelectedBall + 1) && GreenBallVar[SelectedBall, 0])
+                                else if (hit.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + (SelectedBall + 1) && GreenBallVar[SelectedBall, 0])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     GreenBallVar[SelectedBall, 0] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
-                                else if (Pos.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + ((SelectedBall + 1) % 8 + 1) && GreenBallVar[SelectedBall, 1])
+                                else if (hit.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + ((SelectedBall + 1) % 8 + 1) && GreenBallVar[SelectedBall, 1])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     GreenBallVar[SelectedBall, 1] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
                                 else
@@ -149,32 +149,32 @@ public class SmallGame_33 : MonoBehaviour
 
                         case 2:
                             {
-                                if (Pos.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + (SelectedBall + 1) && BlueBallVar[SelectedBall, 0])
+                                if (hit.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + (SelectedBall + 1) && BlueBallVar[SelectedBall, 0])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     BlueBallVar[SelectedBall, 0] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
-                                else if (Pos.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + ((SelectedBall + 1) % 8 + 1) && BlueBallVar[SelectedBall, 1])
+                                else if (hit.collider.gameObject.name == "S33_" + (SelectedObject + 1) + "_" + ((SelectedBall + 1) % 8 + 1) && BlueBallVar[SelectedBall, 1])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     BlueBallVar[SelectedBall, 1] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
-                                else if (Pos.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + (SelectedBall + 1) && GreenBallVar[SelectedBall, 0])
+                                else if (hit.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + (SelectedBall + 1) && GreenBallVar[SelectedBall, 0])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     GreenBallVar[SelectedBall, 0] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
-                                else if (Pos.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + ((SelectedBall + 7) % 8 + 1) && GreenBallVar[(SelectedBall + 7) % 8, 1])
+                                else if (hit.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + ((SelectedBall + 7) % 8 + 1) && GreenBallVar[(SelectedBall + 7) % 8, 1])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     GreenBallVar[(SelectedBall + 7) % 8, 1] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
                                 else
@@ -187,18 +187,18 @@ public class SmallGame_33 : MonoBehaviour
 
                         case 3:
                             {
-                                if (Pos.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + (SelectedBall + 1) && BlueBallVar[SelectedBall, 0])
+                                if (hit.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + (SelectedBall + 1) && BlueBallVar[SelectedBall, 0])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     BlueBallVar[SelectedBall, 0] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
-                                else if (Pos.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + ((SelectedBall + 7) % 8 + 1) && BlueBallVar[(SelectedBall + 7) % 8, 1])
+                                else if (hit.collider.gameObject.name == "S33_" + (SelectedObject - 1) + "_" + ((SelectedBall + 7) % 8 + 1) && BlueBallVar[(SelectedBall + 7) % 8, 1])
                                 {
                                     HelperClass.GetInstance.CorrectTapSound();
                                     BlueBallVar[(SelectedBall + 7) % 8, 1] = false;
-                                    line[MainBallLines].SetPosition(1, Pos.collider.gameObject.GetComponent<RectTransform>().transform.position);
+                                    line[MainBallLines].SetPosition(1, hit.collider.gameObject.GetComponent<RectTransform>().transform.position);
                                     MainBallLines++;
                                 }
                                 else
