@@ -55,11 +55,11 @@ public class SmallGame_21 : MonoBehaviour
 		for (int i = 0; i < 4; i++) {
 			// Random.Range with ints excludes the upper bound: a is 1..4, b 5..9, c 10..19, so
 			// answers range from (1+5)*10 = 60 to (4+9)*19 = 247.
-			GenerateRandom (Random.Range (1, 5), Random.Range (5, 10), Random.Range (10, 20), i);
+			ShowQuestion (Random.Range (1, 5), Random.Range (5, 10), Random.Range (10, 20), i);
 		}
 	}
 
-	void GenerateRandom (int first, int second, int third, int PositionI)
+	void ShowQuestion (int first, int second, int third, int PositionI)
 	{
 		GameObject.Find ("S21_Button" + (PositionI + 1) + "_1").GetComponentInChildren<Text> ().text = first.ToString ();
 		GameObject.Find ("S21_Button" + (PositionI + 1) + "_2").GetComponentInChildren<Text> ().text = second.ToString ();

@@ -67,10 +67,10 @@ public class SmallGame_37 : MonoBehaviour {
     void SetQuestion()
     {
         // Example: 10, 30, 40, 20 gives answers 10+60+120+20 = 210 and 20+90+80+40 = 230.
-        GenerateRandom(Random.Range(10, 25), Random.Range(30, 50), Random.Range(40, 60), Random.Range(20, 40));
+        ShowQuestion(Random.Range(10, 25), Random.Range(30, 50), Random.Range(40, 60), Random.Range(20, 40));
     }
 
-    void GenerateRandom(int first, int second, int third,int fourth)
+    void ShowQuestion(int first, int second, int third,int fourth)
     {
         GameObject.Find("S37_Q1").GetComponentInChildren<Text>().text = first.ToString();
         GameObject.Find("S37_Q2").GetComponentInChildren<Text>().text = second.ToString();

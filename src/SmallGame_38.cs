@@ -43,7 +43,7 @@ public class SmallGame_38 : MonoBehaviour {
         for (int i = 0; i < 2; i++)
         {
             // Each row gets a start value from 21 to 49, since the upper bound is exclusive.
-            GenerateRandom(Random.Range(21, 50), i);
+            ShowQuestion(Random.Range(21, 50), i);
         }
     }
 
@@ -63,7 +63,7 @@ public class SmallGame_38 : MonoBehaviour {
         
     }
 
-    void GenerateRandom(int first,int PositionI)
+    void ShowQuestion(int first,int PositionI)
     {
         if(PositionI == 0)
         {
