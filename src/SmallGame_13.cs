@@ -66,8 +66,8 @@ public class SmallGame_13 : MonoBehaviour
                 {
                     // Input stays blocked until the one-second move tween finishes.
                     EventValneren.Touch.TouchDisable();
-                    DG.Tweening.Sequence HorizonSeq = DOTween.Sequence();
-                    HorizonSeq.Append(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).transform.DOLocalMove(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).GetComponent<RectTransform>().transform.localPosition - new Vector3(70f, 0f,0f), 1)).OnComplete(() =>
+                    DG.Tweening.Sequence mySequence = DOTween.Sequence();
+                    mySequence.Append(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).transform.DOLocalMove(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).GetComponent<RectTransform>().transform.localPosition - new Vector3(70f, 0f,0f), 1)).OnComplete(() =>
                     {
                         EventValneren.Touch.TouchEnable();
                     });
@@ -94,8 +94,8 @@ public class SmallGame_13 : MonoBehaviour
                 if (endPos.y > StartPos.y + 1f)
                 {
                     EventValneren.Touch.TouchDisable();
-                    DG.Tweening.Sequence HorizonSeq = DOTween.Sequence();
-                    HorizonSeq.Append(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).transform.DOLocalMove(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).GetComponent<RectTransform>().transform.localPosition + new Vector3(0f, 30.7f, 0f), 1)).OnComplete(() =>
+                    DG.Tweening.Sequence mySequence = DOTween.Sequence();
+                    mySequence.Append(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).transform.DOLocalMove(GameObject.Find("S13_Obj" + (SelectedObjVar + 1)).GetComponent<RectTransform>().transform.localPosition + new Vector3(0f, 30.7f, 0f), 1)).OnComplete(() =>
                     {
                         EventValneren.Touch.TouchEnable();
                     });

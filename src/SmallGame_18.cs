@@ -74,10 +74,10 @@ public class SmallGame_18 : MonoBehaviour {
 							GameObject.Find("S18_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.localPosition =  Hit.collider.gameObject.GetComponent<RectTransform>().transform.localPosition;
 
 							GameObject.Find("S18_Button"+(SelectedObj+1)).GetComponent<BoxCollider2D>().enabled = true;
-							    Sequence animSpin = DOTween.Sequence();
+							    Sequence mySequence = DOTween.Sequence();
 							// SelectedObj is reset only when the 0.5 s tween finishes, so new
 							// drags are ignored until then.
-							animSpin.Append(Hit.collider.gameObject.GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
+							mySequence.Append(Hit.collider.gameObject.GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
 								SelectedObj = -1;
 							CheckLevelCompleteFun();
 							});
@@ -86,10 +86,10 @@ public class SmallGame_18 : MonoBehaviour {
 				}
 				else {
 					HelperClass.GetInstance.SwipeSound();
-					 Sequence animSpin = DOTween.Sequence();
+					 Sequence mySequence = DOTween.Sequence();
 							// Dropping on nothing returns the button to its start, and its
 							// collider comes back only after the tween ends.
-							animSpin.Append(GameObject.Find("S18_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
+							mySequence.Append(GameObject.Find("S18_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
 							GameObject.Find("S18_Button"+(SelectedObj+1)).GetComponent<BoxCollider2D>().enabled = true;
 								SelectedObj = -1;
 							});

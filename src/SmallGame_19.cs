@@ -63,8 +63,8 @@ public class SmallGame_19 : MonoBehaviour {
 							// over 0.2 s and shrinks to zero over 0.5 s.
 							GameObject.Find("S19_Button"+(SelectedObj+1)).SetActive(false);
 							HelperClass.GetInstance.CorrectButtonSound();
-							Sequence animSpin = DOTween.Sequence();
-							animSpin.Append(GameObject.Find("S19_Obj"+(SelectedObj+1)).transform.DOScale(GameObject.Find("S19_Obj"+(SelectedObj+1)).transform.localScale + new Vector3(0.5f,0.5f,0),.2f)).Append(GameObject.Find("S19_Obj"+(SelectedObj+1)).transform.DOScale(new Vector3(0,0,0),0.5f))
+							Sequence mySequence = DOTween.Sequence();
+							mySequence.Append(GameObject.Find("S19_Obj"+(SelectedObj+1)).transform.DOScale(GameObject.Find("S19_Obj"+(SelectedObj+1)).transform.localScale + new Vector3(0.5f,0.5f,0),.2f)).Append(GameObject.Find("S19_Obj"+(SelectedObj+1)).transform.DOScale(new Vector3(0,0,0),0.5f))
 							.OnComplete(() => {
 							// The target is destroyed and counted only after the animation, and
 							// SelectedObj stays set until then, which blocks new drags.
@@ -78,8 +78,8 @@ public class SmallGame_19 : MonoBehaviour {
 						else if (Hit.collider.gameObject.name == "S19_Button" + (i + 1))
 						{
 							HelperClass.GetInstance.SwipeSound();
-							Sequence animSpin = DOTween.Sequence();
-							animSpin.Append(GameObject.Find("S19_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
+							Sequence mySequence = DOTween.Sequence();
+							mySequence.Append(GameObject.Find("S19_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
 							GameObject.Find("S19_Button"+(SelectedObj+1)).GetComponent<BoxCollider2D>().enabled = true;
 							GameObject.Find("S19_Obj"+(SelectedObj+1)).GetComponent<BoxCollider2D>().enabled = false;
 								SelectedObj = -1;
@@ -89,8 +89,8 @@ public class SmallGame_19 : MonoBehaviour {
 				}
 				else {
 					HelperClass.GetInstance.SwipeSound();
-					 Sequence animSpin = DOTween.Sequence();
-							animSpin.Append(GameObject.Find("S19_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
+					 Sequence mySequence = DOTween.Sequence();
+							mySequence.Append(GameObject.Find("S19_Button"+(SelectedObj+1)).GetComponent<RectTransform>().transform.DOLocalMove(StartPosition,0.5f)).OnComplete(() => {
 							GameObject.Find("S19_Button"+(SelectedObj+1)).GetComponent<BoxCollider2D>().enabled = true;
 							GameObject.Find("S19_Obj"+(SelectedObj+1)).GetComponent<BoxCollider2D>().enabled = false;
 								SelectedObj = -1;
