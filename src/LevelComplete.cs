@@ -63,7 +63,7 @@ public class LevelComplete : MonoBehaviour {
 		if (!EventValneren.Touch.TouchIsWorking ())
 			return;
 
-		Vector2 touchPos = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
+		Vector2 touchPos = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		RaycastHit2D raycastHitOfTouchPos = Physics2D.Raycast (touchPos, Vector2.zero);
 
 		// Taps are read through a 2D raycast from the main camera, so the buttons need 2D

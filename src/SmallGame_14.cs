@@ -38,8 +38,8 @@ public class SmallGame_14 : MonoBehaviour
                 // values.
                 int PosI = i;
                 int PosJ = j;
-                GameObject gameObject = GameObject.Find("S14_Button" + (i + 1) + "_" + (j + 1));
-                gameObject.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(gameObject, PosI, PosJ));
+                GameObject button = GameObject.Find("S14_Button" + (i + 1) + "_" + (j + 1));
+                button.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(button, PosI, PosJ));
             }
         }
     }
@@ -60,8 +60,8 @@ public class SmallGame_14 : MonoBehaviour
         {
             HelperClass.GetInstance.CorrectTapSound();
             Object.GetComponent<Button>().interactable = false;
-            DG.Tweening.Sequence ShowPointsSeq = DOTween.Sequence();
-            ShowPointsSeq.Append(Object.transform.DOScale(new Vector3(0f, 0f, 0f), 0.5f)).Join(Object.transform.DORotate(new Vector3(0f, 0f, -270f), 0.5f, RotateMode.Fast)).OnComplete(() =>
+            DG.Tweening.Sequence mySequence = DOTween.Sequence();
+            mySequence.Append(Object.transform.DOScale(new Vector3(0f, 0f, 0f), 0.5f)).Join(Object.transform.DORotate(new Vector3(0f, 0f, -270f), 0.5f, RotateMode.Fast)).OnComplete(() =>
             {
                 Destroy(Object);
             });

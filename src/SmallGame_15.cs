@@ -22,8 +22,8 @@ public class SmallGame_15 : MonoBehaviour
         {
             CoinCheck[i] = 0;
             int PosI = i;
-            GameObject gameObject = GameObject.Find("S15_Button" + (i + 1));
-            gameObject.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(gameObject, PosI));
+            GameObject button = GameObject.Find("S15_Button" + (i + 1));
+            button.GetComponent<Button>().onClick.AddListener(() => OnButtonClick(button, PosI));
         }
     }
 
@@ -36,8 +36,8 @@ public class SmallGame_15 : MonoBehaviour
         if (CoinCheck[VarI] < 6)
         {
             HelperClass.GetInstance.CoinSound();
-            DG.Tweening.Sequence ShowPointsSeq = DOTween.Sequence();
-            ShowPointsSeq.Append(Object.transform.DOShakeRotation(1f, 10f, 5, 10f, false)).OnComplete(() =>
+            DG.Tweening.Sequence mySequence = DOTween.Sequence();
+            mySequence.Append(Object.transform.DOShakeRotation(1f, 10f, 5, 10f, false)).OnComplete(() =>
             {
                 if (CoinCheck[VarI] == 5)
                 {

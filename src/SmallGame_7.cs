@@ -77,8 +77,7 @@ public class SmallGame_7 : MonoBehaviour
     static char getNextChar(char c)
     {
         // Wraps Z back to A: ('Z'+1-'A')%26 = 0, which gives 'A'. Uppercase input is assumed.
-        char nextChar = (char)((((c + 1) - 'A') % 26) + 'A');
-        return nextChar;
+        return (char)((((c + 1) - 'A') % 26) + 'A');
     }
 
     IEnumerator LevelComplete()
