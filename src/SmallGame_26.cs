@@ -115,8 +115,8 @@ public class SmallGame_26 : MonoBehaviour
                 break;
         }
 
-        // Box order is the reverse of the circle order, so the same random number names a
-        // different colour in each group.
+        // Boxes take the same six colours as the circles in another order, so the same random
+        // number names a different colour in each group.
         GameObject.Find("S26_Box1").GetComponent<Image>().color = Color.cyan;
         GameObject.Find("S26_Box2").GetComponent<Image>().color = Color.yellow;
         GameObject.Find("S26_Box3").GetComponent<Image>().color = Color.red;
@@ -258,8 +258,8 @@ public class SmallGame_26 : MonoBehaviour
 
     /// <summary>
     /// Fills Num[0..High] with a permutation of 0..High by retrying until the value is unused, then
-    /// places line i+1 at position Num[i]. Low is not used. Num holds 20 entries, so High must stay
-    /// below 20.
+    /// places line i+1 at position Num[i]. Low is not used. There are three lines and LinePosition holds
+    /// three entries, so High must stay below 3.
     /// </summary>
     void GenerateRandom(int Low, int High)
     {

@@ -7,7 +7,7 @@ using DG.Tweening;
 public class SmallGame_27 : MonoBehaviour
 {
     int isTouch;
-    int TempObj;
+    int OddMonkey;
 
     /// <summary>
     /// Hides the odd monkey at a random slot from 3 to 41 (upper bound exclusive) by giving it
@@ -16,11 +16,11 @@ public class SmallGame_27 : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
-        // -1 means no animation is running. Any other value blocks taps until the current shake or
-        // pop finishes.
+        // -1 means no animation is running. Any other value blocks taps: until a wrong tap's shake
+        // finishes, and for good once the odd monkey has been found.
         isTouch = -1;
-        TempObj = Random.Range(3, 42);
-        GameObject.Find("S27_Monkey" + TempObj).GetComponent<UnityEngine.UI.Image>().sprite = GameObject.Find("S27_Monkey1").GetComponent<UnityEngine.UI.Image>().sprite;
+        OddMonkey = Random.Range(3, 42);
+        GameObject.Find("S27_Monkey" + OddMonkey).GetComponent<UnityEngine.UI.Image>().sprite = GameObject.Find("S27_Monkey1").GetComponent<UnityEngine.UI.Image>().sprite;
         GameObject.Find("S27_Monkey1").GetComponent<UnityEngine.UI.Image>().sprite = GameObject.Find("S27_Monkey2").GetComponent<UnityEngine.UI.Image>().sprite;
     }
 
@@ -35,7 +35,7 @@ public class SmallGame_27 : MonoBehaviour
         {
             if (Hit.collider != null)
             {
-                if (Hit.collider.gameObject.name == ("S27_Monkey" + TempObj))
+                if (Hit.collider.gameObject.name == ("S27_Monkey" + OddMonkey))
                 {
                     if (isTouch == -1)
                     {

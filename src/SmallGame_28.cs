@@ -32,8 +32,8 @@ public class SmallGame_28 : MonoBehaviour
                         isTouch = 0;
                         HelperClass.GetInstance.CorrectButtonSound();
                         Sequence MySequence = DOTween.Sequence();
-                        // The completion coroutine is started from this component, so the box
-                        // object is destroyed only after the coroutine has been scheduled.
+                        // The completion coroutine runs on this component, not on the box, so
+                        // destroying the box does not stop it.
                         MySequence.Append(Hit.collider.gameObject.transform.DOScale(Hit.collider.gameObject.transform.localScale + new Vector3(1f, 1f, 1f), 0.7f)).Append(Hit.collider.gameObject.transform.DOShakeRotation(1, 20, 10, 20, false)).Append(Hit.collider.gameObject.transform.DOScale(new Vector3(0, 0, 0), 0.3f)).OnComplete(() =>
                         {
                             StartCoroutine(LevelComplete());

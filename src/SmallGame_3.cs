@@ -5,12 +5,12 @@ using UnityEngine.UI;
 using EventValneren;
 using DG.Tweening;
 
+/// <summary>
+/// Nine buttons each show 1..9. A tap advances a button's number, wrapping 9 to 1, and the
+/// level is solved when button i shows i for every i.
+/// </summary>
 public class SmallGame_3 : MonoBehaviour
 {
-    /// <summary>
-    /// Nine buttons each show 1..9. A tap advances a button's number, wrapping 9 to 1, and the
-    /// level is solved when button i shows i for every i.
-    /// </summary>
     int[] Num = new int[20];
     int checkComplete;
 

@@ -14,8 +14,8 @@ public class SmallGame_30 : MonoBehaviour
         SelectedObj = -1;
         for (int i = 0; i < 6; i++)
         {
-            // Slot positions are cached before shuffling so each button can be moved onto another
-            // button's original spot.
+            // Tile start positions are cached before shuffling so each tile can be moved onto
+            // another tile's original spot.
             Position[i] = GameObject.Find("S30_Button" + (i + 1)).GetComponent<RectTransform>().transform.localPosition;
         }
         GenerateRandom(0, 5);

@@ -55,8 +55,7 @@ public class SmallGame_36 : MonoBehaviour {
                             {
                                 SelectedObjVar = i;
                                 StartPos = worldPoint;
-                                // Returning straight away stops the same press from also picking a
-                                // bar further down the loop.
+                                // Bar names are unique, so the search stops at the first match.
                                 return;
                             }
                         }

@@ -30,8 +30,8 @@ public class SmallGame_39 : MonoBehaviour {
         checkComplete = 0;
         for (int i = 0; i < 3; i++)
         {
-            // This draws a shuffled 0..5 into Num, so the three starting colours are all
-            // different.
+            // Each button takes its own fresh shuffle of 0..5 into Num, so starting colours can
+            // repeat.
             GenerateRandom(0, 5);
             Position[i] = Num[i];
 

@@ -152,8 +152,8 @@ public class SmallGame_5 : MonoBehaviour
         {
             for (int i = 0; i < 9; i++)
             {
-                // Disables every button before the delayed completion call, so no further swaps
-                // reach the layout.
+                // Locks every button before the delayed completion call; LevelComplete turns touch
+                // off, so no further drags reach the layout.
                 GameObject.Find("S5_Button" + (i + 1)).GetComponent<Button>().interactable = false;
             }
             StartCoroutine(LevelComplete());

@@ -141,8 +141,7 @@ public class SmallGame_6 : MonoBehaviour
     void CheckLevelCompleteFun()
     {
         Debug.Log(checkComplete);
-        // Six successful placements complete the level. Nothing disables the parts here, unlike
-        // the other levels.
+        // Six successful placements complete the level. Nothing disables the parts here.
         if (checkComplete == 6)
         {
             StartCoroutine(LevelComplete());

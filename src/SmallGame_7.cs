@@ -43,8 +43,7 @@ public class SmallGame_7 : MonoBehaviour
         // Only the first character is read; the rest of the label is replaced.
         Object.GetComponentInChildren<Text>().text = "" + getNextChar(Object.GetComponentInChildren<Text>().text[0]);
 
-        // Once completion has started, later clicks still change letters but can't start a second
-        // completion.
+        // Guards against starting completion twice.
         if (!CheckComplete)
         {
             if (GameObject.Find("S7_Q1_Button1").GetComponentInChildren<Text>().text[0] == 'A' &&
