@@ -11,19 +11,6 @@ public class Get_Json_Game_Open
 	public string user_money;
 	public string message;
 
-	public Get_Json_Game_Open(int Success, int wallet_status, int obj_coin, int level_time, int user_coin, int user_hint, int user_spin, string user_money, string message)
-	{
-		this.Success = Success;
-		this.wallet_status = wallet_status;
-		this.obj_coin = obj_coin;
-		this.level_time = level_time;
-		this.user_coin = user_coin;
-		this.user_hint = user_hint;
-		this.user_spin = user_spin;
-		this.user_money = user_money;
-		this.message = message;
-	}
-
 	public int getSuccess()
 	{
 		return Success;

@@ -134,12 +134,8 @@ public class SendData : MonoBehaviour {
 		{
 			string data = www.downloadHandler.text;
 
-			Get_Json_Data jd = JsonUtility.FromJson<Get_Json_Data>(data); 
-			Get_Json_Data get_json_data = new Get_Json_Data(jd.Success,jd.obj_coin, jd.level_time, jd.user_coin, jd.user_hint, jd.user_spin, jd.user_money, jd.message);
-
-			string json = JsonUtility.ToJson (jd.user);
-			User person = JsonUtility.FromJson<User>(json);
-			User user = new User(person.wallet_user_id, person.wallet_email_id, person.user_name, person.user_email, person.mobile_number, person.user_id, person.profile_pic, person.user_country);
+			Get_Json_Data get_json_data = JsonUtility.FromJson<Get_Json_Data>(data); 
+			User user = get_json_data.user;
 
 			if (get_json_data.getSuccess () == 0) {
 				HelperClass.GetInstance.SignupGameErrorFunCall ();
@@ -186,8 +182,7 @@ public class SendData : MonoBehaviour {
 		{
 			string data = www.downloadHandler.text;
 
-			Get_Json_Game_Open jd = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
-			Get_Json_Game_Open already = new Get_Json_Game_Open(jd.Success, jd.wallet_status, jd.obj_coin, jd.level_time, jd.user_coin, jd.user_hint, jd.user_spin, jd.user_money, jd.message);
+			Get_Json_Game_Open already = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
 
 			if (already.getSuccess () == 0) {
 				HelperClass.GetInstance.SignupGameErrorFunCall ();
@@ -230,8 +225,7 @@ public class SendData : MonoBehaviour {
 		{
 			string data = www.downloadHandler.text;
 
-			Get_Json_Game_Open jd = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
-			Get_Json_Game_Open curr_res = new Get_Json_Game_Open (jd.Success, jd.wallet_status, jd.obj_coin, jd.level_time, jd.user_coin, jd.user_hint, jd.user_spin, jd.user_money, jd.message);
+			Get_Json_Game_Open curr_res = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
 
 			if (curr_res.getSuccess () == 0) {
 				HelperClass.GetInstance.LevelCompleteErrorFunCall ();
@@ -273,8 +267,7 @@ public class SendData : MonoBehaviour {
 		{
 			string data = www.downloadHandler.text;
 
-			Get_Json_Game_Open jd = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
-			Get_Json_Game_Open curr_res = new Get_Json_Game_Open (jd.Success, jd.wallet_status, jd.obj_coin, jd.level_time, jd.user_coin, jd.user_hint, jd.user_spin, jd.user_money, jd.message);
+			Get_Json_Game_Open curr_res = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
 
 			if (curr_res.getSuccess () == 0) {
 				HelperClass.GetInstance.SpinnerErrorFunCall ();
@@ -321,8 +314,7 @@ public class SendData : MonoBehaviour {
 		{
 			string data = www.downloadHandler.text;
 
-			Get_Json_Game_Open jd = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
-			Get_Json_Game_Open curr_res = new Get_Json_Game_Open (jd.Success, jd.wallet_status, jd.obj_coin, jd.level_time, jd.user_coin, jd.user_hint, jd.user_spin, jd.user_money, jd.message);
+			Get_Json_Game_Open curr_res = JsonUtility.FromJson<Get_Json_Game_Open>(data); 
 
 			if (curr_res.getSuccess () == 0) {
 				PlayerPrefs.SetString ("error_message", curr_res.getMessage ());    

@@ -148,16 +148,6 @@ public class StoreScript : MonoBehaviour
 				}
 		}
 
-		string PurchaseItem;
-		if(PurchaseType == 0)
-		{
-			PurchaseItem = "SPIN";
-		}
-		else
-		{
-			PurchaseItem = "HINT";
-		}
-
 		// Compares against the balance read in OnEnable. An equal balance is enough, so 49 coins
 		// buys pack 0 or 3. On failure touch is re-enabled here, because no confirm popup takes
 		// over.

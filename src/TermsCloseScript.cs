@@ -13,7 +13,6 @@ public class TermsCloseScript : MonoBehaviour {
 		Touch.TouchEnable();
 	}
 
-	static TweenCallback ir;
 	void Update()
 	{		
 		if (!Touch.TouchIsWorking ())
