@@ -7,7 +7,7 @@ public class SmallGame_2Tests : GameTest {
 	/// <summary>
 	/// Turns arrow k clockwise onto its target, as read from its rotation.
 	/// </summary>
-	public static void Turn(int k)
+	internal static void Turn(int k)
 	{
 		int taps = ((int)GameScene.Named ("S2_Button" + k).transform.eulerAngles.z - Target [(k - 1) % 4] + 360) % 360 / 45;
 		for (int i = 0; i < taps; i++) {
@@ -15,7 +15,7 @@ public class SmallGame_2Tests : GameTest {
 		}
 	}
 
-	public static void Solve()
+	internal static void Solve()
 	{
 		for (int k = 1; k <= 16; k++) {
 			Turn (k);
